@@ -1,0 +1,282 @@
+using Microsoft.AspNetCore.Http;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Extensions.Configuration;
+using Microsoft.AspNetCore.Mvc;
+using System.Net.Mail;
+using Newtonsoft.Json.Linq;
+using ResponseContract;
+using FireSharp.Config;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using RennoVex.Models;
+using RennoVex.Patient.Params;
+using Microsoft.EntityFrameworkCore;
+
+namespace RennoVex.Controllers
+{
+	public partial class PatientController : ControllerBase
+	{
+        /// <summary>
+        /// This returns the detail entries of one trending topic together with the approved doctors
+        /// in the topic's linked specialty, wrapped in TrendingDiseaseDetailsNewResult.
+        /// </summary>
+        [HttpPost]
+        [Route("TrendingDiseaseDetailsNew")]
+        public WrapTrendingDetailListResult TrendingDiseaseDetailsNew(Paramstrending param)
+        {
+            abc = new mangemen_norvefenContext();//your db context class
+            string Slot = "";
+
+            TrendingDetailListResult bookDoctorResult = new TrendingDetailListResult();
+            bookDoctorResult.TrendDiseaseDetailsList = new List<TrendDiseaseDetail>();
+            bookDoctorResult.TrendingDoctorprofiles = new List<DoctorProfileDataContract1>();
+            List<DoctorProfileDataContract1> doctorlist = new List<DoctorProfileDataContract1>();
+            List<TrendDiseaseDetail> detaillist = new List<TrendDiseaseDetail>();
+
+            // param.Id must be a decimal integer string. int.Parse throws on null or non-numeric
+            // input before any lookup runs.
+            int ID = int.Parse(param.Id);
+
+            
+            var content = abc.TrendingTopics//your db context class
+                .Where(x => x.Id == ID)
+                .FirstOrDefault();
+            // Details are fetched by topic id before the topic itself is checked. If the topic
+            // does not exist, they are simply not used.
+            List<TrendingTopicDetail> trenddiseasedetail = abc.TrendingTopicDetails.Where(x => x.TrendingTopicId == ID).ToList();
+            if (content != null)
+            {
+                // A topic with no detail rows still goes on to the doctor lookup, and
+                // TrendDiseaseDetailsList stays empty.
+                if (trenddiseasedetail.Count > 0)
+                {
+                    foreach (var td in trenddiseasedetail)
+                    {
+                        bookDoctorResult.TrendDiseaseDetailsList.Add(
+                                                   new TrendDiseaseDetail()
+                                                   {
+                                                       Title = td.Title,
+                                                       Description = td.Description
+
+                                                   }
+                                                   );
+                    }
+                }
+                var doctorprofile = new DoctorProfileDataContract1();
+
+
+                // Countries and cities are loaded once, before the doctor loop, so each doctor's
+                // Country and City names are matched in memory instead of by a query per doctor.
+                List<CountryName> conutrylist = abc.CountryNames.ToList();
+                List<CityNames1> citylist = abc.CityNames1s.ToList();
+
+
+                // Only doctors whose Status is "Approved", whose ForPortalStatus is "Approved" or
+                // "TempApproved", and whose specialty matches the topic's
+                // TrendingDoctorSpecialtyId are returned.
+                var doctors = abc.DoctorProfiles
+                                 .Include(d => d.DoctorSpecialty)
+                                 .Include(x => x.Doctorbookingschedules)
+                                 .Where(x => x.Status == "Approved" && (x.ForPortalStatus == "Approved" || x.ForPortalStatus == "TempApproved" )  && x.DoctorSpecialtyId == content.TrendingDoctorSpecialtyId).ToList();
+                if (doctors.Count > 0)
+                {
+                    foreach (DoctorProfile Doctor in doctors)
+                    {
+
+                        doctorprofile = new DoctorProfileDataContract1();
+                        List<DoctorScheduleContract> DoctAvailabilityContract = new List<DoctorScheduleContract>();
+                        // The average is taken over nullable floats so that a doctor with no
+                        // feedback gets null instead of an exception, and that null becomes 0.
+                        // Ratings 4 and 5 give 4.5, which is sent as "4.5".
+                        float Rate = abc.FeedBacks.Where(x => x.DoctorId == Doctor.ApplicationUserId).Average(a => (float?)a.RatingPoints) ?? 0;
+                        var UserDetail = abc.AspNetUsers.Where(a => a.Id == Doctor.ApplicationUserId).FirstOrDefault();
+
+                        // The first qualification row for the doctor supplies both Education and
+                        // EducationInstitute.
+                        var QualificationDetail = abc.DoctorQualificationNews.Where(x => x.DoctorProfileId == Doctor.ApplicationUserId).FirstOrDefault();
+
+                        string Email = "";
+                        float AvgRate = 0;
+
+                        if (UserDetail != null)
+                        {
+                            // Email stays empty when no AspNetUsers row matches the doctor's
+                            // ApplicationUserId.
+                            Email = UserDetail.Email.ToString();
+
+                        }
+
+                        if (Rate == 0)
+                        {
+                            AvgRate = Rate;
+                        }
+                        else
+                        {
+                            AvgRate = Rate;
+                        }
+
+
+
+                        var CountryId = conutrylist.Where(x => x.CountryName1 == Doctor.Country).FirstOrDefault();
+                        // Country and city ids are found by exact name match against the doctor's
+                        // Country and City text.
+                        doctorprofile.CountryId = CountryId.Id.ToString();
+                        var CityId = citylist.Where(x => x.Name == Doctor.City).FirstOrDefault();
+                        doctorprofile.CityId = CityId.Cityid.ToString();
+
+                        doctorprofile.ApplicationUserId = Doctor.ApplicationUserId;
+                        doctorprofile.DoctorSpecialty = Doctor.DoctorSpecialty.Description.ToString();
+                        doctorprofile.Education = QualificationDetail.Title;
+                        doctorprofile.EducationInstitute = QualificationDetail.Institute;
+                        doctorprofile.FirstName = Doctor.FirstName;
+                        doctorprofile.ImgLink = Doctor.ImgLink;
+                        doctorprofile.LastName = Doctor.LastName;
+                        doctorprofile.Rate = AvgRate.ToString();
+                        doctorprofile.OnlineDoctor = Doctor.OnlineDoctor.ToString();
+                        doctorprofile.Email = Email;
+                        doctorprofile.Status = Doctor.Status;
+                        
+                        doctorprofile.Experience = Doctor.Experience;
+                        doctorprofile.Allqualifications = Doctor.Allqualifications.ToString();
+                        
+                        
+                        doctorprofile.DetailedInformation = Doctor.DetailedInformation;
+                        doctorprofile.Dutytime = Doctor.DoctorDutyTime.ToString();
+                        // Success is set only inside the doctor loop. A valid topic therefore
+                        // reports "0000" only when at least one doctor matched.
+                        bookDoctorResult.Message = "Success";
+                        bookDoctorResult.ResponseCode = "0000";
+                        // Only fully approved doctors go through the weekly schedule pass.
+                        // TempApproved doctors get the same profile fields without it. Both
+                        // branches add the profile to the result.
+                        if (Doctor.ForPortalStatus != "TempApproved")
+                        {
+
+
+                            // Schedule rows with a null SlotTime are excluded here, so the Remove
+                            // calls below always get a string.
+                            List<Doctorbookingschedule> schedulelist = abc.Doctorbookingschedules.Where(x => x.DoctorId == Doctor.ApplicationUserId && x.SlotTime != null).ToList();
+                            string day = "";
+                            Slot = "";
+                            // The full slot table is loaded once per approved doctor and searched
+                            // in memory for each schedule row.
+                            List<DoctorSlot> slotlist = abc.DoctorSlots.ToList();
+
+                            if (schedulelist != null)
+                            {
+
+                                // Each weekday is collected in a fixed order from Monday to
+                                // Saturday. Slot is cleared after each day so that a day's entry
+                                // holds only that day's ids.
+                                List<Doctorbookingschedule> Monday = schedulelist.Where(x => x.WeekDay == "Monday").ToList();
+                                foreach (Doctorbookingschedule schedule in Monday)
+                                {
+                                    // SlotTime is trimmed from "hh:mm:ss" to "hh:mm" so it can
+                                    // match DoctorSlot.Time; for example "09:30:00" becomes
+                                    // "09:30". A SlotTime shorter than eight characters makes
+                                    // Remove throw.
+                                    string newtime = schedule.SlotTime.Remove(5, 3);
+                                    DoctorSlot slot = slotlist.Where(x => x.Time == newtime).FirstOrDefault();
+                                    // The matching slot ids build up as a comma-separated list
+                                    // with a trailing comma; for example, slots 3 and 7 give
+                                    // "3,7,".
+                                    Slot = Slot + slot.Id.ToString() + ",";
+                                    day = schedule.WeekDay;
+                                }
+                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = day, Slots = Slot });
+                                Slot = "";
+                                List<Doctorbookingschedule> Tuesday = schedulelist.Where(x => x.WeekDay == "Tuesday").ToList();
+                                foreach (Doctorbookingschedule schedule in Tuesday)
+                                {
+                                    string newtime = schedule.SlotTime.Remove(5, 3);
+                                    DoctorSlot slot = slotlist.Where(x => x.Time == newtime).FirstOrDefault();
+                                    Slot = Slot + slot.Id.ToString() + ",";
+                                    day = schedule.WeekDay;
+                                }
+                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = day, Slots = Slot });
+                                Slot = "";
+                                List<Doctorbookingschedule> Wednesday = schedulelist.Where(x => x.WeekDay == "Wednesday").ToList();
+                                foreach (Doctorbookingschedule schedule in Wednesday)
+                                {
+                                    string newtime = schedule.SlotTime.Remove(5, 3);
+                                    DoctorSlot slot = slotlist.Where(x => x.Time == newtime).FirstOrDefault();
+                                    Slot = Slot + slot.Id.ToString() + ",";
+                                    day = schedule.WeekDay;
+                                }
+                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = day, Slots = Slot });
+                                Slot = "";
+                                List<Doctorbookingschedule> Thursday = schedulelist.Where(x => x.WeekDay == "Thursday").ToList();
+                                foreach (Doctorbookingschedule schedule in Thursday)
+                                {
+                                    string newtime = schedule.SlotTime.Remove(5, 3);
+                                    DoctorSlot slot = slotlist.Where(x => x.Time == newtime).FirstOrDefault();
+                                    Slot = Slot + slot.Id.ToString() + ",";
+                                    day = schedule.WeekDay;
+                                }
+                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = day, Slots = Slot });
+                                Slot = "";
+                                List<Doctorbookingschedule> Friday = schedulelist.Where(x => x.WeekDay == "Friday").ToList();
+                                foreach (Doctorbookingschedule schedule in Friday)
+                                {
+                                    string newtime = schedule.SlotTime.Remove(5, 3);
+                                    DoctorSlot slot = slotlist.Where(x => x.Time == newtime).FirstOrDefault();
+                                    Slot = Slot + slot.Id.ToString() + ",";
+                                    day = schedule.WeekDay;
+                                }
+                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = day, Slots = Slot });
+                                Slot = "";
+                                List<Doctorbookingschedule> Saturday = schedulelist.Where(x => x.WeekDay == "Saturday").ToList();
+                                foreach (Doctorbookingschedule schedule in Saturday)
+                                {
+                                    string newtime = schedule.SlotTime.Remove(5, 3);
+                                    DoctorSlot slot = slotlist.Where(x => x.Time == newtime).FirstOrDefault();
+                                    Slot = Slot + slot.Id.ToString() + ",";
+                                    day = schedule.WeekDay;
+                                }
+
+                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = day, Slots = Slot });
+
+                            }
+                            bookDoctorResult.TrendingDoctorprofiles.Add(doctorprofile);
+                        }
+
+                        else
+                        {
+                            bookDoctorResult.TrendingDoctorprofiles.Add(doctorprofile);
+                        }
+
+                    }
+
+
+
+
+                }
+                else
+                {
+                    // A valid topic with no matching approved doctor still returns its detail
+                    // entries, but with code "0001".
+                    bookDoctorResult.Message = "No Schedule Found";
+                    bookDoctorResult.ResponseCode = "0001";
+                }
+            }
+            else
+
+            {
+                // An unknown topic id returns empty lists under the same code "0001", so only
+                // Message tells this case apart from "no doctors".
+                bookDoctorResult.Message = "InvalidTrendingId";
+                bookDoctorResult.ResponseCode = "0001";
+            }
+
+            // The result is wrapped so that the JSON keeps the TrendingDiseaseDetailsNewResult
+            // envelope.
+            var Result = new WrapTrendingDetailListResult();
+
+            Result.TrendingDiseaseDetailsNewResult = bookDoctorResult;
+
+            return Result;
+
+        }
+    }
+}

@@ -1,0 +1,338 @@
+using Microsoft.AspNetCore.Mvc;
+using RennoVex.Models;
+using RennoVex.Patient.Params;
+using ResponseContract;
+using System;
+using System.Linq;
+namespace RennoVex.Controllers
+{
+    public partial class PatientController : ControllerBase
+    {
+
+        [HttpPost]
+        [Route("BookAppointment")]
+
+        public WrapAppointmentResult BookAppointment(ParamsAppointment param)
+        {
+
+            abc = new mangemen_norvefenContext();
+            AppointmentResult response = new AppointmentResult();
+            DateTime date = Convert.ToDateTime(param.AppointmentDate);
+            var slot_time = abc.DoctorSlots.Where(x => x.Id == Int32.Parse(param.SlotId)).FirstOrDefault();
+            var doctor_book_deatails = abc.Doctorbookingschedules.Where(x => x.DoctorId == param.DoctorId && x.WeekDay == System.DateTime.Parse(param.AppointmentDate, System.Globalization.CultureInfo.InvariantCulture).DayOfWeek.ToString()).FirstOrDefault();
+            try
+            {
+                var time_slot = abc.Doctorbookings.Where(x => x.DoctorId == param.DoctorId && x.Bookingdate.Year == date.Year && x.Bookingdate.Month == date.Month && x.Bookingdate.Day == date.Day).FirstOrDefault();
+
+                if (time_slot != null)
+                {
+                    if (doctor_book_deatails.Slot1 == param.SlotId)
+                    {
+                        PatientBooking patient_appointment = new PatientBooking();
+                        patient_appointment.AppointmentType = param.AppointmentType;
+                        patient_appointment.PatientId = param.PatientId;
+                        patient_appointment.DoctorId = param.DoctorId;
+                        patient_appointment.BookingSlot = slot_time.Time;
+                        patient_appointment.AppointmentDate = date;
+                        patient_appointment.BookingDate = DateTime.Now;
+                        patient_appointment.Status = "Active";
+                        patient_appointment.Appointmentmedium = "Digital";
+
+                        if (time_slot != null)
+                        {
+
+                            time_slot.Slot1 = slot_time.Time;
+
+                        }
+                        else
+                        {
+
+                            Doctorbooking doctorbooking = new Doctorbooking();
+                            doctorbooking.DoctorId = param.DoctorId;
+                            doctorbooking.Slot1 = slot_time.Time;
+                            doctorbooking.Bookingdate = date;
+                            abc.Doctorbookings.Add(doctorbooking);
+                        }
+
+                        //add appointment to db
+                        abc.PatientBookings.Add(patient_appointment);
+                        abc.SaveChanges();
+
+                        var result = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).ToList();
+                        PatientBooking patient_app = result.LastOrDefault();
+
+                        date = patient_app.AppointmentDate;
+                        var var = date.ToString();
+                        var date15 = var.Split(' ')[0].ToString();
+                        response.AppointmentDate = date15;
+                        response.AppointmentTime = patient_app.BookingSlot;
+                        response.AppointmentType = patient_app.AppointmentType;
+                       
+                        date = patient_app.BookingDate;
+                        date = date.Date;
+                        var var69 = date.ToString();
+                        var result33 = var69.Split(' ')[0].ToString();
+                        response.BookingDate = result33;
+                        var doctor_profile = abc.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
+                        response.DoctorName = doctor_profile.FirstName + " " + doctor_profile.LastName;
+                        response.AppointmentMedium = patient_app.Appointmentmedium;
+                        response.Message = "Success";
+                        response.ResponseCode = "0000";
+
+
+
+                    }
+                    else if (doctor_book_deatails.Slot2 == param.SlotId)
+                    {
+                        PatientBooking patient_appointment = new PatientBooking();
+                        patient_appointment.AppointmentType = param.AppointmentType;
+                        patient_appointment.PatientId = param.PatientId;
+                        patient_appointment.DoctorId = param.DoctorId;
+                        patient_appointment.BookingSlot = slot_time.Time;
+                        patient_appointment.AppointmentDate = date;
+                        patient_appointment.BookingDate = DateTime.Now;
+                        patient_appointment.Status = "Active";
+                        patient_appointment.Appointmentmedium = "Digital";
+
+                        if (time_slot != null)
+                        {
+
+                            time_slot.Slot2 = slot_time.Time;
+
+                        }
+                        else
+                        {
+
+                            Doctorbooking doctorbooking = new Doctorbooking();
+                            doctorbooking.DoctorId = param.DoctorId;
+                            doctorbooking.Slot2 = slot_time.Time;
+                            doctorbooking.Bookingdate = date;
+                            abc.Doctorbookings.Add(doctorbooking);
+                        }
+
+                        //add appointment to db
+                        abc.PatientBookings.Add(patient_appointment);
+                        abc.SaveChanges();
+                        var result = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).ToList();
+                        PatientBooking patient_app = result.LastOrDefault();
+
+                        date = patient_app.AppointmentDate;
+                        var var = date.ToString();
+                        var date15 = var.Split(' ')[0].ToString();
+                        response.AppointmentDate = date15;
+                        response.AppointmentTime = patient_app.BookingSlot;
+                        response.AppointmentType = patient_app.AppointmentType;
+
+                        date = patient_app.BookingDate;
+                        date = date.Date;
+                        var var69 = date.ToString();
+                        var result33 = var69.Split(' ')[0].ToString();
+                        response.BookingDate = result33;
+                        var doctor_profile = abc.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
+                        response.DoctorName = doctor_profile.FirstName + " " + doctor_profile.LastName;
+                        response.AppointmentMedium = patient_app.Appointmentmedium;
+                        response.Message = "Success";
+                        response.ResponseCode = "0000";
+
+
+                    }
+                    else if (doctor_book_deatails.Slot3 == param.SlotId)
+                    {
+                        PatientBooking patient_appointment = new PatientBooking();
+                        patient_appointment.AppointmentType = param.AppointmentType;
+                        patient_appointment.PatientId = param.PatientId;
+                        patient_appointment.DoctorId = param.DoctorId;
+                        patient_appointment.BookingSlot = slot_time.Time;
+                        patient_appointment.AppointmentDate = date;
+                        patient_appointment.BookingDate = DateTime.Now;
+                        patient_appointment.Status = "Active";
+                        patient_appointment.Appointmentmedium = "Digital";
+
+                        if (time_slot != null)
+                        {
+
+                            time_slot.Slot3 = slot_time.Time;
+
+                        }
+                        else
+                        {
+
+                            Doctorbooking doctorbooking = new Doctorbooking();
+                            doctorbooking.DoctorId = param.DoctorId;
+                            doctorbooking.Slot3 = slot_time.Time;
+                            doctorbooking.Bookingdate = date;
+                            abc.Doctorbookings.Add(doctorbooking);
+                        }
+
+                        //add appointment to db
+                        abc.PatientBookings.Add(patient_appointment);
+                        abc.SaveChanges();
+
+                        var resultappointments = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).ToList();
+                        PatientBooking patient_app = resultappointments.LastOrDefault();
+
+                        date = patient_app.AppointmentDate;
+                        var var = date.ToString();
+                        var date15 = var.Split(' ')[0].ToString();
+                        response.AppointmentDate = date15;
+                        response.AppointmentTime = patient_app.BookingSlot;
+                        response.AppointmentType = patient_app.AppointmentType;
+
+                        date = patient_app.BookingDate;
+                        date = date.Date;
+                        var var69 = date.ToString();
+                        var result33 = var69.Split(' ')[0].ToString();
+                        response.BookingDate = result33;
+                        var doctor_profile = abc.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
+                        response.DoctorName = doctor_profile.FirstName + " " + doctor_profile.LastName;
+                        response.AppointmentMedium = patient_app.Appointmentmedium;
+                        response.Message = "Success";
+                        response.ResponseCode = "0000";
+
+                    }
+                    else if (doctor_book_deatails.Slot4 == param.SlotId)
+                    {
+                        PatientBooking patient_appointment = new PatientBooking();
+                        patient_appointment.AppointmentType = param.AppointmentType;
+                        patient_appointment.PatientId = param.PatientId;
+                        patient_appointment.DoctorId = param.DoctorId;
+                        patient_appointment.BookingSlot = slot_time.Time;
+                        patient_appointment.AppointmentDate = date;
+                        patient_appointment.BookingDate = DateTime.Now;
+                        patient_appointment.Status = "Active";
+                        patient_appointment.Appointmentmedium = "Digital";
+
+                        if (time_slot != null)
+                        {
+
+                            time_slot.Slot4 = slot_time.Time;
+
+                        }
+                        else
+                        {
+
+                            Doctorbooking doctorbooking = new Doctorbooking();
+                            doctorbooking.DoctorId = param.DoctorId;
+                            doctorbooking.Slot4 = slot_time.Time;
+                            doctorbooking.Bookingdate = date;
+                            abc.Doctorbookings.Add(doctorbooking);
+                        }
+
+                        //add appointment to db
+                        abc.PatientBookings.Add(patient_appointment);
+                        abc.SaveChanges();
+
+
+
+                        var result = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).ToList();
+                        PatientBooking patient_app = result.LastOrDefault();
+
+                        date = patient_app.AppointmentDate;
+                        var var = date.ToString();
+                        var date15 = var.Split(' ')[0].ToString();
+                        response.AppointmentDate = date15;
+                        response.AppointmentTime = patient_app.BookingSlot;
+                        response.AppointmentType = patient_app.AppointmentType;
+
+                        date = patient_app.BookingDate;
+                        date = date.Date;
+                        var var69 = date.ToString();
+                        var result33 = var69.Split(' ')[0].ToString();
+                        response.BookingDate = result33;
+                        var doctor_profile = abc.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
+                        response.DoctorName = doctor_profile.FirstName + " " + doctor_profile.LastName;
+                        response.AppointmentMedium = patient_app.Appointmentmedium;
+                        response.Message = "Success";
+                        response.ResponseCode = "0000";
+
+
+                    }
+                    else if (doctor_book_deatails.Slot5 == param.SlotId)
+                    {
+                        PatientBooking patient_appointment = new PatientBooking();
+                        patient_appointment.AppointmentType = param.AppointmentType;
+                        patient_appointment.PatientId = param.PatientId;
+                        patient_appointment.DoctorId = param.DoctorId;
+                        patient_appointment.BookingSlot = slot_time.Time;
+                        patient_appointment.AppointmentDate = date;
+                        patient_appointment.BookingDate = DateTime.Now;
+                        patient_appointment.Status = "Active";
+                        patient_appointment.Appointmentmedium = "Digital";
+
+                        if (time_slot != null)
+                        {
+
+                            time_slot.Slot5 = slot_time.Time;
+
+                        }
+                        else
+                        {
+
+                            Doctorbooking doctorbooking = new Doctorbooking();
+                            doctorbooking.DoctorId = param.DoctorId;
+                            doctorbooking.Slot5 = slot_time.Time;
+                            doctorbooking.Bookingdate = date;
+                            abc.Doctorbookings.Add(doctorbooking);
+                        }
+
+                        //add appointment to db
+                        abc.PatientBookings.Add(patient_appointment);
+                        abc.SaveChanges();
+
+                        var result = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).ToList();
+                        PatientBooking patient_app = result.LastOrDefault();
+
+                        date = patient_app.AppointmentDate;
+                        var var = date.ToString();
+                        var date15 = var.Split(' ')[0].ToString();
+                        response.AppointmentDate = date15;
+                        response.AppointmentTime = patient_app.BookingSlot;
+                        response.AppointmentType = patient_app.AppointmentType;
+
+                        date = patient_app.BookingDate;
+                        date = date.Date;
+                        var var69 = date.ToString();
+                        var result33 = var69.Split(' ')[0].ToString();
+                        response.BookingDate = result33;
+                        var doctor_profile = abc.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
+                        response.DoctorName = doctor_profile.FirstName + " " + doctor_profile.LastName;
+                        response.AppointmentMedium = patient_app.Appointmentmedium;
+                        response.Message = "Success";
+                        response.ResponseCode = "0000";
+
+                    }
+                    else
+                    {
+                        response.Message = "Slot Not Found";
+                        response.ResponseCode = "0001";
+
+                    }
+
+                }
+                else
+                {
+                    response.Message = "Inavlid Date";
+                    response.ResponseCode = "0001";
+
+
+                }
+                WrapAppointmentResult result16 = new WrapAppointmentResult();
+                result16.BookAppointmentResult = response;
+                return result16;
+            }
+
+            catch (Exception)
+            {
+                response.Message = "Slot Not Found";
+                response.ResponseCode = "0001";
+                WrapAppointmentResult result1 = new WrapAppointmentResult();
+                result1.BookAppointmentResult = response;
+                return result1;
+            }
+
+
+
+
+        }
+    }
+}

@@ -1,0 +1,345 @@
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using ResponseContract;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using RennoVex.Models;
+using RennoVex.Patient.Params;
+
+namespace RennoVex.Controllers
+{
+    [Route("iOSApp.svc")]
+    [ApiController]
+    public class PatientController : ControllerBase
+    {
+        mangemen_norvefenContext abc;
+        [HttpPost]
+        [Route("BookAppointmentNew")]
+        public WrapAppointmentNewResult BookAppointmentNew(ParamsAppointmentnew param)
+        {
+            String Timezone_id = "Pakistan Standard Time";
+            TimeZoneInfo destinationTimeZone = TimeZoneInfo.FindSystemTimeZoneById(Timezone_id);
+            DateTime localDatetTime = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow, destinationTimeZone);
+            abc = new RennoVex.Models.mangemen_norvefenContext();
+            AppointmentResult Appointments = new AppointmentResult();
+            DateTime date = Convert.ToDateTime(param.AppointmentDate);
+            int slotno;
+            Models.DoctorSlot singleslot;
+            DateTime myDateTime = DateTime.Parse(param.AppointmentDate, CultureInfo.InvariantCulture);
+            string day = myDateTime.DayOfWeek.ToString();
+            String doctorid = param.DoctorId;
+            slotno = int.Parse(param.SlotId);
+            String slottime = param.SlotTime;
+            string time = slottime.Insert(5, ":00");
+            singleslot = abc.DoctorSlots.Where(x => x.Time == slottime).FirstOrDefault();
+            Models.Doctorbookingschedule doctorschedule = abc.Doctorbookingschedules.Where(x => x.DoctorId == param.DoctorId && x.WeekDay == day && x.SlotTime == time).FirstOrDefault();
+            try
+            {
+                Models.Doctorbookingnews singlebooking = abc.Doctorbookingnews.Where(x => x.DoctorId == doctorid && x.Bookingdate.Year == date.Year && x.Bookingdate.Month == date.Month && x.Bookingdate.Day == date.Day && x.SlotId == doctorschedule.Id).FirstOrDefault();
+
+                if (singlebooking == null)
+                {
+                    PatientBooking account = new PatientBooking();
+                    account.AppointmentType = param.AppointmentType;
+                    account.PatientId = param.PatientId;
+                    account.DoctorId = param.DoctorId;
+                    account.BookingSlot = singleslot.Time;
+                    account.AppointmentDate = date;
+                    account.BookingDate = localDatetTime;
+                    account.Status = "Active";
+                    account.Appointmentmedium = "Digital";
+                    account.Appointmentupdatedate = date.ToString();
+                    Models.Doctorbookingschedule lv = abc.Doctorbookingschedules.Where(x => x.SlotTime == slottime).FirstOrDefault();
+                    Models.Doctorbookingnews bookedinfo = new Models.Doctorbookingnews();
+                    bookedinfo.DoctorId = param.DoctorId;
+                    bookedinfo.SlotId = doctorschedule.Id;
+                    bookedinfo.Bookingdate = date;
+                    abc.Doctorbookingnews.Add(bookedinfo);
+                    abc.PatientBookings.Add(account);
+                    abc.SaveChanges();
+                    List<PatientBooking> patient_app1 = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).ToList();
+                    PatientBooking patient_app = patient_app1.LastOrDefault();
+                    var a = patient_app.AppointmentDate.ToString();
+                    string date1 = a.Split(' ')[0].ToString();
+                    Appointments.AppointmentDate = date1;
+                    Appointments.AppointmentTime = patient_app.BookingSlot;
+                    Appointments.AppointmentType = patient_app.AppointmentType;
+
+                    var n = (patient_app.BookingDate).Date.ToString();
+                    string date2 = n.Split(' ')[0].ToString();
+                    Appointments.BookingDate = date2;
+
+
+                    Models.DoctorProfile doctor1 = abc.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
+
+                    Appointments.DoctorName = doctor1.FirstName + " " + doctor1.LastName;
+                    Appointments.AppointmentMedium = patient_app.Appointmentmedium;
+
+                    string j = date1.ToString().Split(' ')[0];
+                    Models.PatientProfile profilefetch = abc.PatientProfiles.Where(x => x.ApplicationUserId == param.PatientId).FirstOrDefault();
+                    Appointments.Message = "Success";
+                    Appointments.ResponseCode = "0000";
+
+                    ClassMessageSendAllNetwork sn = new ClassMessageSendAllNetwork();
+                    String message = "Your Appointment has been booked for " + j + " at " + patient_app.BookingSlot + " with " + Appointments.DoctorName + ".Thankyou For using Norvefen App.";
+                    String telecommessage = "New Appointment has been booked for " + j + " at " + patient_app.BookingSlot + " with " + profilefetch.FirstName + " " + profilefetch.LastName + ".Please Dont Miss it.";
+                    String messagetele = sn.SendMessage(message, profilefetch.MobileNumber);
+
+                    if (messagetele.Contains("Message Sent to Telecom."))
+                    {
+                        String backmessage = "MessageSent";
+                        Models.DoctorSpecialty fetchdepart = abc.DoctorSpecialties.Where(x => x.Id == doctor1.DoctorSpecialtyId).FirstOrDefault();
+                        Models.DoctorQualificationNews fetchinstitute = abc.DoctorQualificationNews.Where(x => x.DoctorProfileId == doctor1.ApplicationUserId).FirstOrDefault();
+                        Models.AspNetUser doctoremail = abc.AspNetUsers.Where(x => x.Id == doctor1.ApplicationUserId).FirstOrDefault();
+                        Models.AspNetUser patientemail = abc.AspNetUsers.Where(x => x.Id == profilefetch.ApplicationUserId).FirstOrDefault();
+                        float avg = abc.FeedBacks.Where(x => x.DoctorId == doctor1.ApplicationUserId).Average(a => a.RatingPoints);
+                        backmessage = message;
+
+                        Notification push = new Notification();
+
+                        Models.DeviceToken token = abc.DeviceTokens.Where(x => x.PatientId == profilefetch.ApplicationUserId && x.Status == "Active").OrderByDescending(x => x.Id).FirstOrDefault();
+                        if (token != null && token.Os == "Android")
+                        {
+                            NotificationAndroidBookingAppointment nn = new NotificationAndroidBookingAppointment();
+                            nn.to = token.DeviceTokenColumn;
+                            nn.data = new notifyBookingAppointment();
+                            nn.data.bodyAppointment = new AppointmentListdataResult();
+                            nn.data.bodyAppointment.AppointmentId = patient_app.Id.ToString();
+                            nn.data.bodyAppointment.AppointmentType = patient_app.AppointmentType;
+                            nn.data.bodyAppointment.AppointmentMedium = patient_app.Appointmentmedium;
+                            nn.data.bodyAppointment.AppointmentTime = patient_app.BookingSlot;
+                            nn.data.bodyAppointment.UpdatedAppointmentDate = patient_app.Appointmentupdatedate;
+                            nn.data.bodyAppointment.AppointmentDate = date1;
+                            nn.data.bodyAppointment.BookingDate = date2;
+                            nn.data.bodyAppointment.Status = patient_app.Status;
+                            nn.data.bodyAppointment.DoctorName = doctor1.FirstName + " " + doctor1.LastName;
+                            nn.data.bodyAppointment.DoctorImage = doctor1.ImgLink;
+                            nn.data.bodyAppointment.DoctorExperience = doctor1.Experience;
+                            nn.data.bodyAppointment.DoctorInstitute = fetchinstitute.Institute;
+                            nn.data.bodyAppointment.DoctorEducation = doctor1.Allqualifications;
+                            nn.data.bodyAppointment.DoctorSpeciality = fetchdepart.Description;
+                            nn.data.bodyAppointment.DoctorEmail = doctoremail.Email;
+                            nn.data.bodyAppointment.DoctorId = doctor1.ApplicationUserId;
+                            nn.data.bodyAppointment.DoctorRating = avg.ToString();
+                            nn.data.bodyAppointment.DoctorStatus = doctor1.OnlineDoctor.ToString();
+                            nn.data.message = message;
+                            nn.data.title = "Booking Reserved";
+                            nn.data.id = Notification.id;
+                            push.PushMessageToAndroidAppointment(nn);
+                        }
+
+
+                        Models.DoctorDeviceToken repdoctor = abc.DoctorDeviceTokens.Where(x => x.DoctorId == doctor1.ApplicationUserId && x.Status == "Active").OrderByDescending(x => x.Id).FirstOrDefault();
+                        if (repdoctor != null && repdoctor.Os == "Android")
+                        {
+                            NotifiactionAndroidBookingAppointmentDoctor nn = new NotifiactionAndroidBookingAppointmentDoctor();
+                            nn.to = repdoctor.DeviceTokenColumn;
+                            nn.data = new notifyBookingAppointmentDoctor();
+                            nn.data.bodyAppointment = new DoctorAppointmentListdataResult();
+                            nn.data.bodyAppointment.AppointmentId = patient_app.Id.ToString();
+                            nn.data.bodyAppointment.AppointmentType = patient_app.AppointmentType;
+                            nn.data.bodyAppointment.AppointmentMedium = patient_app.Appointmentmedium;
+                            nn.data.bodyAppointment.AppointmentTime = patient_app.BookingSlot;
+                            nn.data.bodyAppointment.UpdatedAppointmentDate = patient_app.Appointmentupdatedate;
+                            nn.data.bodyAppointment.AppointmentDate = date1;
+                            nn.data.bodyAppointment.BookingDate = date2;
+                            nn.data.bodyAppointment.Status = patient_app.Status;
+                            nn.data.bodyAppointment.DoctorName = doctor1.FirstName + " " + doctor1.LastName;
+                            nn.data.bodyAppointment.PatientName = profilefetch.FirstName + " " + profilefetch.LastName;
+                            nn.data.bodyAppointment.PatientId = patientemail.Email;
+                            nn.data.message = telecommessage;
+                            nn.data.title = "New Appointment";
+                            nn.data.id = Notification.id;
+                            push.PushMessageToAndroidAppointmentDoctor(nn);
+                        }
+                    }
+                }
+                else
+                {
+                    Appointments.Message = "Slot Already Booked or Invalid Date";
+                    Appointments.ResponseCode = "0001";
+                }
+                WrapAppointmentNewResult wr = new WrapAppointmentNewResult();
+                wr.BookAppointmentNewResult = Appointments;
+                return wr;
+            }
+            catch (Exception e)
+            {
+                Appointments.Message = "Slot Not Found";
+                Appointments.ResponseCode = "0001";
+                WrapAppointmentNewResult wr = new WrapAppointmentNewResult();
+                wr.BookAppointmentNewResult = Appointments;
+                return wr;
+            }
+        }
+        [HttpPost]
+        [Route("NorvefenSdkFeedback")]
+        public WrapNorvefenSdkFeedback NorvefenSdkFeedback(ParamsFeedback param)
+        {
+            abc = new Models.mangemen_norvefenContext();
+            SimpleResult wresult = new SimpleResult();
+            Models.NorvefenSdkfeedback sdkfeedback = new Models.NorvefenSdkfeedback();
+            try
+            {
+                sdkfeedback.PatientProfileId = param.CustomerId;
+                sdkfeedback.Feedback = param.feeback;
+                sdkfeedback.Rating = float.Parse(param.rating);
+                sdkfeedback.Dateoffeedback = DateTime.Now;
+                abc.NorvefenSdkfeedbacks.Add(sdkfeedback);
+                abc.SaveChanges();
+
+                wresult.Message = "Success";
+                wresult.ResponseCode = "0000";
+            }
+            catch (Exception e)
+            {
+                wresult.Message = "Failed";
+                wresult.ResponseCode = "0001";
+            }
+            WrapNorvefenSdkFeedback wr = new WrapNorvefenSdkFeedback();
+            wr.NorvefenSdkFeedbackResult = wresult;
+            return wr;
+        }
+        [HttpPost]
+        [Route("DoctorFeedback")]
+        public WrapDoctorFeedback DoctorFeedback(ParamsFeedbackDoctor param)
+        {
+            abc = new Models.mangemen_norvefenContext();
+            SimpleResult wresult = new SimpleResult();
+            Models.FeedBack sdkfeedback = new Models.FeedBack();
+            try
+            {
+                sdkfeedback.PatientId = param.CustomerId;
+                sdkfeedback.FeedbackText = param.Feeback;
+                sdkfeedback.RatingPoints = float.Parse(param.Rating);
+                sdkfeedback.DoctorId = param.DoctorId;
+                abc.FeedBacks.Add(sdkfeedback);
+                abc.SaveChanges();
+
+                wresult.Message = "Success";
+                wresult.ResponseCode = "0000";
+            }
+            catch (Exception e)
+            {
+                wresult.Message = "Failed";
+                wresult.ResponseCode = "0001";
+            }
+            WrapDoctorFeedback wr = new WrapDoctorFeedback();
+            wr.DoctorFeedbackResult = wresult;
+            return wr;
+        }
+        [HttpPost]
+        [Route("CustomerAppointment")]
+        public WrapCustomerAppointment CustomerAppointment(ParamsCustomer param)
+        {
+            abc = new Models.mangemen_norvefenContext();
+            AppointmentListResult Appointments = new AppointmentListResult();
+            Appointments.AppointmentList = new List<AppointmentListdataResult>();
+            List<AppointmentListdataResult> Appointments1 = new List<AppointmentListdataResult>();
+            AppointmentListdataResult response = new AppointmentListdataResult();
+
+            List<PatientBooking> appcheck = abc.PatientBookings.Where(x => x.PatientId == param.CustomerId && x.Status == "Active").ToList();
+            if (appcheck.Count > 0)
+            {
+                foreach (PatientBooking checkbooking in appcheck)
+                {
+                    DateTime systemdate = DateTime.Now;
+                    DateTime appdate = checkbooking.AppointmentDate;
+                   if(systemdate.Year == appdate.Year)
+                    {
+                         int a =  DateTime.Compare(systemdate.Date, appdate.Date);
+
+                    if (a == 0)
+                    {
+                        //takingoldslottime
+                        String Timezone_id = "Pakistan Standard Time";
+                        TimeZoneInfo destinationTimeZone = TimeZoneInfo.FindSystemTimeZoneById(Timezone_id);
+                        DateTime localDatetTime = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow, destinationTimeZone);
+                        DateTime old = Convert.ToDateTime(checkbooking.BookingSlot);
+                        old = old.AddMinutes(15);
+                        if (localDatetTime.TimeOfDay > old.TimeOfDay)
+                        {
+                            //SlotisMissed
+                            PatientBooking doctorchange = abc.PatientBookings.Where(x => x.Id == checkbooking.Id).FirstOrDefault();
+                            doctorchange.Status = "Missed";
+                            abc.SaveChanges();
+                        }
+                    }
+
+                    else if (a > 0)
+                    {
+                        PatientBooking doctorchange = abc.PatientBookings.Where(x => x.Id == checkbooking.Id).FirstOrDefault();
+                        doctorchange.Status = "Missed";
+                        abc.SaveChanges();
+                    }
+                    }
+                   else if(systemdate.Year > appdate.Year)
+                    {
+                        PatientBooking doctorchange = abc.PatientBookings.Where(x => x.Id == checkbooking.Id).FirstOrDefault();
+                        doctorchange.Status = "Missed";
+                        abc.SaveChanges();
+                    }
+                }
+            }
+            List<PatientBooking> patient_app = abc.PatientBookings.Where(x => x.PatientId == param.CustomerId && x.Status != "Deleted").OrderByDescending(x=>x.AppointmentDate).ToList();
+            if (patient_app.Count > 0)
+            {
+                foreach (PatientBooking append in patient_app)
+                {
+                    string appdate = "";
+                    if (append.Appointmentupdatedate != null)
+                    {
+                        var extra = append.Appointmentupdatedate.ToString();
+                      appdate = extra.Split(' ')[0].ToString();
+                    }
+                    
+                    var a = append.AppointmentDate.ToString();
+                    string date1 = a.Split(' ')[0].ToString();
+                    var n = (append.BookingDate).Date.ToString();
+                    string date2 = n.Split(' ')[0].ToString();
+
+                    DoctorProfile doctor1 = abc.DoctorProfiles.Where(x => x.ApplicationUserId == append.DoctorId).FirstOrDefault();
+                    Models.DoctorSpecialty fetchdepart = abc.DoctorSpecialties.Where(x => x.Id == doctor1.DoctorSpecialtyId).FirstOrDefault();
+                    Models.DoctorQualificationNews fetchinstitute = abc.DoctorQualificationNews.Where(x => x.DoctorProfileId == doctor1.ApplicationUserId).FirstOrDefault();
+                    Models.AspNetUser doctoremail = abc.AspNetUsers.Where(x => x.Id == doctor1.ApplicationUserId).FirstOrDefault();
+                    float avg = abc.FeedBacks.Where(x => x.DoctorId == doctor1.ApplicationUserId).Average(a => a.RatingPoints);
+
+
+                    Appointments.AppointmentList.Add(new AppointmentListdataResult()
+                    {
+                        AppointmentId = append.Id.ToString(),
+                        AppointmentType = append.AppointmentType,
+                        AppointmentMedium = append.Appointmentmedium,
+                        AppointmentTime = append.BookingSlot,
+                        UpdatedAppointmentDate = appdate,
+                        AppointmentDate = date1,
+                        BookingDate = date2,
+                        Status = append.Status,
+                        DoctorName = doctor1.FirstName + " " + doctor1.LastName,
+                        DoctorImage = doctor1.ImgLink,
+                        DoctorExperience = doctor1.Experience,
+                        DoctorInstitute = fetchinstitute.Institute,
+                        DoctorEducation = doctor1.Allqualifications,
+                        DoctorSpeciality = fetchdepart.Description,
+                        DoctorEmail = doctoremail.Email,
+                        DoctorId = doctor1.ApplicationUserId,
+                        DoctorRating = avg.ToString(),
+                        DoctorStatus = doctor1.OnlineDoctor.ToString()
+                    });
+                    Appointments.Message = "Success";
+                    Appointments.ResponseCode = "0000";
+                }
+            }
+            else
+            {
+                Appointments.Message = "No Appointments Found";
+                Appointments.ResponseCode = "0001";
+            }
+            WrapCustomerAppointment wr = new WrapCustomerAppointment();
+            wr.CustomerAppointmentResult = Appointments;
+            return wr;
+        }
+    }
+}
