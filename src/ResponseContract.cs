@@ -1873,5 +1873,34 @@ namespace RennoVex
 
         }
         #endregion
+
+        #region GetcustomerData
+        public class WrapGetcustomerData
+        {
+            public CustomerDataResult GetcustomerDataResult { get; set; }
+        }
+
+        public class CustomerDataResult
+        {
+            [System.Runtime.Serialization.DataMember]
+            public string ResponseCode { get; set; }
+
+            [System.Runtime.Serialization.DataMember]
+            public string Message { get; set; }
+
+            [System.Runtime.Serialization.DataMember]
+            public Patient.PatientProfileAppContract CustomerData { get; set; }
+        }
+        #endregion
+    }
+}
+
+namespace WcfService1.DoctorDataContracts
+{
+    /// <summary>
+    /// The entry type of ConsultationDataList.Test; nothing here sets or reads its members.
+    /// </summary>
+    public class SimpleList
+    {
     }
 }

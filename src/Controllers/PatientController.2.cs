@@ -3,19 +3,13 @@ using System.Linq;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
-using RennoVex.Common;
 using RennoVex.Models;
 using RennoVex.Patient.Params;
-using RennoVex.Patient.PayLoad;
 
 namespace RennoVex.Controllers
 {
-    [Route("iOSApp.svc")]
-    [ApiController]
-    public class PatientController : ControllerBase
+    public partial class PatientController : ControllerBase
     {
-        private mangemen_norvefenContext abc;
-
        
         [HttpPost]
         [Route("TrendingDiseaseDetails")]

@@ -1,20 +1,12 @@
-using ResponseContract;
+using static RennoVex.ResponseContract;
 using RennoVex.Models;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Data.SqlClient;
-using MessageClass;
-using Organization;
-using RennoVex.Messages;
-using doctorResponse;
 using Newtonsoft.Json;
 using patient = RennoVex.Patient.Params;
 using System.Data;
-using appresponse = RennoVex.Message.Responses;
-using PatientSide;
 using System.Net.Mail;
-using ResponseContract.ApiContracts.Responses.PatientContracts;
-using doctorrequest = RennoVex.Doctor.Params;
 
 namespace RennoVex.Controllers
 {

@@ -1,7 +1,7 @@
 using Microsoft.AspNetCore.Mvc;
 using RennoVex.Models;
 using RennoVex.Patient.Params;
-using ResponseContract;
+using static RennoVex.ResponseContract;
 using System;
 using System.Linq;
 namespace RennoVex.Controllers

@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
-using ResponseContract;
+using static RennoVex.ResponseContract;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -10,11 +10,8 @@ using RennoVex.Patient.Params;
 
 namespace RennoVex.Controllers
 {
-    [Route("iOSApp.svc")]
-    [ApiController]
-    public class PatientController : ControllerBase
+    public partial class PatientController : ControllerBase
     {
-        mangemen_norvefenContext abc;
         [HttpPost]
         [Route("BookAppointmentNew")]
         public WrapAppointmentNewResult BookAppointmentNew(ParamsAppointmentnew param)

@@ -11,15 +11,12 @@ using System.Net.Http;
 using RennoVex.Patient.Params;
 
 using System.Collections.Generic;
-using ResponseContract;
+using static RennoVex.ResponseContract;
 
 namespace RennoVex.Controllers
 {
-    [Route("iOSApp.svc")]
-    [ApiController]
-    public class PatientController : ControllerBase
+    public partial class PatientController : ControllerBase
     {
-        private mangemen_norvefenContext abc;
         private Logic lg;
         [HttpPost]
         [Route("CustomerQuestion")]
@@ -527,7 +524,7 @@ namespace RennoVex.Controllers
             var result = new SimpleResult();
             var JsonObject = Newtonsoft.Json.JsonConvert.SerializeObject(param);
 
-            var ApiCallResult = URLCalling("https://claims.example/KZ/v1/RaiseClaimNorvefenApp", JsonObject);
+            var ApiCallResult = URLCalling(ServiceSettings.Configuration["Claims:RaiseClaimUrl"], JsonObject);
             if (ApiCallResult.Contains("Success"))
             {
                 result.Message = "Success";

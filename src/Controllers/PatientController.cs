@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
-using ResponseContract;
+using static RennoVex.ResponseContract;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -641,6 +641,30 @@ namespace RennoVex.Controllers
 
             wraperList.DoctorListResult = doctorwrap;
             return wraperList;
+        }
+
+        /// <summary>
+        /// Checks a password against an ASP.NET Identity v2 hash: base64 of a 0x00 format marker,
+        /// a 16-byte salt and a 32-byte PBKDF2-HMAC-SHA1 subkey from 1000 iterations. A malformed
+        /// hash gives false.
+        /// </summary>
+        private bool VerifyHashedPassword(string hashedPassword, string password)
+        {
+            byte[] decoded;
+            try
+            {
+                decoded = Convert.FromBase64String(hashedPassword);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            if (decoded.Length != 49 || decoded[0] != 0x00 || password == null)
+            {
+                return false;
+            }
+            byte[] subkey = Rfc2898DeriveBytes.Pbkdf2(password, decoded[1..17], 1000, HashAlgorithmName.SHA1, 32);
+            return CryptographicOperations.FixedTimeEquals(subkey, decoded[17..]);
         }
 
     }

@@ -90,6 +90,86 @@ public class PatientProfileDataContract1
 }
 
 
+public class WrapResponseLogin
+{
+    public LoginDataContract1 LoginResult { get; set; }
+}
+
+[DataContract]
+public class LoginDataContract1
+{
+    [DataMember]
+    public string ResponseCode { get; set; }
+
+    [DataMember]
+    public string Message { get; set; }
+
+    [DataMember]
+    public PatientProfileDataContract1 CustomerProfile { get; set; }
+}
+
+[DataContract]
+public class PatientProfileAppContract
+{
+    [DataMember]
+    public string ApplicationUserId { get; set; }
+
+    [DataMember]
+    public string FirstName { get; set; }
+
+    [DataMember]
+    public string LastName { get; set; }
+
+    [DataMember]
+    public string Email { get; set; }
+
+    [DataMember]
+    public string Gender { get; set; }
+
+    [DataMember]
+    public string Country { get; set; }
+
+    [DataMember]
+    public string City { get; set; }
+
+    [DataMember]
+    public string Age { get; set; }
+
+    [DataMember]
+    public string Weight { get; set; }
+
+    [DataMember]
+    public string Disease { get; set; }
+
+    [DataMember]
+    public string Height { get; set; }
+
+    [DataMember]
+    public string MartialStatusandFamily { get; set; }
+
+    [DataMember]
+    public string Freecall { get; set; }
+
+    [DataMember]
+    public string MobileNumber { get; set; }
+
+    [DataMember]
+    public string PackageSubscribed { get; set; }
+
+    [DataMember]
+    public string VideoCalls { get; set; }
+
+    [DataMember]
+    public string VoiceCalls { get; set; }
+
+    [DataMember]
+    public string PackageDateTo { get; set; }
+
+    [DataMember]
+    public string PackageDateFrom { get; set; }
+}
+
+
 
 
 public class WrapAddPaymentDetails
@@ -147,6 +227,11 @@ public class PackageDetails
 public class WrapPatientProfileDataContract2
 {
     public PatientProfileDataContract2 RegistrarionResult { get; set; }
+}
+
+[DataContract]
+public class PatientProfileDataContract2
+{
 }
 
 [DataContract]

@@ -1,0 +1,7 @@
+namespace RennoVex.Models
+{
+    public partial class Country
+    {
+        public int Id { get; set; }
+    }
+}

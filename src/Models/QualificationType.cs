@@ -1,0 +1,7 @@
+namespace RennoVex.Models
+{
+    public partial class QualificationType
+    {
+        public int Id { get; set; }
+    }
+}
