@@ -17,7 +17,7 @@ namespace RennoVex.Controllers
 {
     public partial class PatientController : ControllerBase
     {
-        private Logic lg;
+        private Logic lg = new Logic();
         [HttpPost]
         [Route("CustomerQuestion")]
         public ResponseContract.WrapCustomerQuestion CustomerQuestion(ParamsCustomer param)
