@@ -56,10 +56,9 @@ namespace RennoVex.Controllers
                         doctorProfile = new ResponseContract.DoctorProfileDataContract1();
                         List<ResponseContract.DoctorScheduleContract> docschedules = new List<ResponseContract.DoctorScheduleContract>();
 
-                        // Average over an empty sequence of non-nullable numbers throws, so a
-                        // doctor with no feedback fails the whole request; with a nullable
-                        // RatingPoints it gives null instead.
-                        var avgRating = abc.FeedBacks.Where(x => x.DoctorId == dp.ApplicationUserId).Select(a => a.RatingPoints).Average();
+                        // A doctor with no feedback gets null from the nullable average, and that
+                        // null becomes 0.
+                        var avgRating = abc.FeedBacks.Where(x => x.DoctorId == dp.ApplicationUserId).Select(a => (float?)a.RatingPoints).Average() ?? 0;
                         var login = abc.AspNetUsers.Where(a => a.Id == dp.ApplicationUserId).FirstOrDefault();
                         var qualification = abc.DoctorQualificationNews.Where(x => x.DoctorProfileId == dp.ApplicationUserId).FirstOrDefault();
 
@@ -106,6 +105,7 @@ namespace RennoVex.Controllers
                         // at least one doctor matched.
                         response.Message = "Success";
                         response.ResponseCode = "0000";
+                        doctorProfile.DoctorSchedule = docschedules;
 
 
                         // Only fully approved doctors get schedule rows looked up; a TempApproved
@@ -213,9 +213,7 @@ namespace RennoVex.Controllers
                                 
                             }
 
-                            // The profile is added here even when the schedules have been built,
-                            // and docschedules is not attached to it anywhere, so the slot data
-                            // never reaches the response.
+                            // The profile carries the schedules built above in DoctorSchedule.
                             response.TrendingDoctorprofiles.Add(doctorProfile);
                         }
                         else

@@ -146,6 +146,7 @@ namespace RennoVex.Controllers
                         // reports "0000" only when at least one doctor matched.
                         bookDoctorResult.Message = "Success";
                         bookDoctorResult.ResponseCode = "0000";
+                        doctorprofile.DoctorSchedule = DoctAvailabilityContract;
                         // Only fully approved doctors go through the weekly schedule pass.
                         // TempApproved doctors get the same profile fields without it. Both
                         // branches add the profile to the result.

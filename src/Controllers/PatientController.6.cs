@@ -91,7 +91,7 @@ namespace RennoVex.Controllers
                         Models.DoctorQualificationNews fetchinstitute = abc.DoctorQualificationNews.Where(x => x.DoctorProfileId == doctor1.ApplicationUserId).FirstOrDefault();
                         Models.AspNetUser doctoremail = abc.AspNetUsers.Where(x => x.Id == doctor1.ApplicationUserId).FirstOrDefault();
                         Models.AspNetUser patientemail = abc.AspNetUsers.Where(x => x.Id == profilefetch.ApplicationUserId).FirstOrDefault();
-                        float avg = abc.FeedBacks.Where(x => x.DoctorId == doctor1.ApplicationUserId).Average(a => a.RatingPoints);
+                        float avg = abc.FeedBacks.Where(x => x.DoctorId == doctor1.ApplicationUserId).Average(a => (float?)a.RatingPoints) ?? 0;
                         backmessage = message;
 
                         Notification push = new Notification();
@@ -301,7 +301,7 @@ namespace RennoVex.Controllers
                     Models.DoctorSpecialty fetchdepart = abc.DoctorSpecialties.Where(x => x.Id == doctor1.DoctorSpecialtyId).FirstOrDefault();
                     Models.DoctorQualificationNews fetchinstitute = abc.DoctorQualificationNews.Where(x => x.DoctorProfileId == doctor1.ApplicationUserId).FirstOrDefault();
                     Models.AspNetUser doctoremail = abc.AspNetUsers.Where(x => x.Id == doctor1.ApplicationUserId).FirstOrDefault();
-                    float avg = abc.FeedBacks.Where(x => x.DoctorId == doctor1.ApplicationUserId).Average(a => a.RatingPoints);
+                    float avg = abc.FeedBacks.Where(x => x.DoctorId == doctor1.ApplicationUserId).Average(a => (float?)a.RatingPoints) ?? 0;
 
 
                     Appointments.AppointmentList.Add(new AppointmentListdataResult()

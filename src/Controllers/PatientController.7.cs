@@ -155,7 +155,7 @@ namespace RennoVex.Controllers
             result.ConusltationList = new List<ConsultationDataContract1>();
             var ConsultationLists = new List<ConsultationDataContract1>();
             this.abc = new mangemen_norvefenContext();
-            var ConsultedPatients = abc.Consultations.Include(x => x.Doctor).Where(x => x.PatientId == param.CustomerId).ToList();
+            var ConsultedPatients = abc.Consultations.Include(x => x.Doctor).Where(x => x.PatientId == param.CustomerId && x.ConsultationDate.Date >= dateFrom.Date && x.ConsultationDate.Date <= dateTo.Date).ToList();
             if (ConsultedPatients.Count > 0)
             {
                 foreach (RennoVex.Models.Consultation item3 in ConsultedPatients)

@@ -579,7 +579,7 @@ namespace RennoVex.Controllers
                     {
                         // Three extra queries run per doctor, so the cost grows with the number of
                         // approved doctors.
-                        var rate = abc.FeedBacks.Where(x => x.DoctorId == doc.ApplicationUserId).Average(a => a.RatingPoints);
+                        var rate = abc.FeedBacks.Where(x => x.DoctorId == doc.ApplicationUserId).Average(a => (float?)a.RatingPoints) ?? 0;
                         var aspUser = abc.AspNetUsers.Where(a => a.Id == doc.ApplicationUserId).FirstOrDefault();
                         // Only the first qualification row is used for Education and
                         // EducationInstitute.
