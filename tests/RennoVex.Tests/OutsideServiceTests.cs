@@ -7,6 +7,7 @@ public class OutsideServiceTests(ApiFixture api)
     public void SendNotifications_returns_the_push_services_answer()
     {
         var sent = api.Post("SendNotifications", new { })["SendNotificationsResult"];
+        var before = api.Outside.Replies["/fcm/send"];
         const string refusal = "{\"success\":0,\"failure\":1,\"results\":[{\"error\":\"MissingRegistration\"}]}";
         api.Outside.Replies["/fcm/send"] = refusal;
         try
@@ -16,7 +17,7 @@ public class OutsideServiceTests(ApiFixture api)
         }
         finally
         {
-            api.Outside.Replies["/fcm/send"] = "{\"success\":1}";
+            api.Outside.Replies["/fcm/send"] = before;
         }
 
         Assert.Equal(("0000", "SuccessSuccess"), ((string)sent["ResponseCode"], (string)sent["Message"]));
@@ -27,6 +28,7 @@ public class OutsideServiceTests(ApiFixture api)
     public void RaiseClaim_relays_the_claim_and_reports_the_claims_api_answer()
     {
         var raised = api.Post("RaiseClaim", new { PolicyNo = "KZ-7", Amount = 500 })["RaiseClaimResult"];
+        var before = api.Outside.Replies["/claims"];
         api.Outside.Replies["/claims"] = "{\"Status\":\"Fail\"}";
         try
         {
@@ -34,7 +36,7 @@ public class OutsideServiceTests(ApiFixture api)
         }
         finally
         {
-            api.Outside.Replies["/claims"] = "{\"Status\":\"Success\"}";
+            api.Outside.Replies["/claims"] = before;
         }
 
         Assert.Equal(("0000", "Success"), ((string)raised["ResponseCode"], (string)raised["Message"]));
