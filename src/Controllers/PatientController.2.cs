@@ -15,8 +15,8 @@ namespace RennoVex.Controllers
         [Route("TrendingDiseaseDetails")]
         public ResponseContract.WrapTrendingDetailResult TrendingDiseaseDetails(Paramstrending param)
         {
-            // A fresh context is created on every request and stored in the field; nothing in this
-            // method disposes it.
+            // A fresh context is created on every request and stored in the field; Dispose releases
+            // it when the request ends.
             abc = new mangemen_norvefenContext();
             string slots = "";
             ResponseContract.TrendingDetailResult response = new ResponseContract.TrendingDetailResult();
@@ -25,8 +25,8 @@ namespace RennoVex.Controllers
             List<ResponseContract.DoctorProfileDataContract1> doctorProfiles = new List<ResponseContract.DoctorProfileDataContract1>();
             ResponseContract.TrendDiseaseDetailsContract trendDiseaseDetailsContract = new ResponseContract.TrendDiseaseDetailsContract();
 
-            // A non-numeric or null Id makes int.Parse throw before any response is built.
-            int id = int.Parse(param.Id);
+            // A non-numeric or null Id leaves id at 0, which matches no topic.
+            int.TryParse(param.Id, out int id);
 
             TrendingTopic trendingDisease = abc.TrendingTopics.Where(x => x.Id == id).FirstOrDefault();
 
@@ -79,17 +79,17 @@ namespace RennoVex.Controllers
                             doctorAvgAvailablity = avgRating;
                         }
                         var countid = countryname.Where(x => x.CountryName1 == dp.Country).FirstOrDefault();
-                        // countid is null when the doctor's Country matches no CountryName1, and
-                        // dereferencing it throws; the same holds for the city lookup below.
-                        doctorProfile.CountryId = countid.Id.ToString();
+                        // CountryId stays null when the doctor's Country matches no CountryName1;
+                        // the same holds for the city lookup below.
+                        doctorProfile.CountryId = countid?.Id.ToString();
                         var cityid = cityname.Where(x => x.Name == dp.City).FirstOrDefault();
-                        doctorProfile.CityId = cityid.Cityid.ToString();
+                        doctorProfile.CityId = cityid?.Cityid.ToString();
                         doctorProfile.ApplicationUserId = dp.ApplicationUserId;
                         doctorProfile.DoctorSpecialty = dp.DoctorSpecialty.Description.ToString();
                         // qualification is null when no DoctorQualificationNews row exists for
-                        // this doctor, and reading Title then throws.
-                        doctorProfile.Education = qualification.Title;
-                        doctorProfile.EducationInstitute = qualification.Institute;
+                        // this doctor, and then both fields stay null.
+                        doctorProfile.Education = qualification?.Title;
+                        doctorProfile.EducationInstitute = qualification?.Institute;
                         doctorProfile.FirstName = dp.FirstName;
                         doctorProfile.ImgLink = dp.ImgLink;
                         doctorProfile.LastName = dp.LastName;
@@ -119,6 +119,9 @@ namespace RennoVex.Controllers
                             // Every DoctorSlot is loaded once for each approved doctor, and slot
                             // times are matched against this list in memory.
                             List<DoctorSlot> slot = abc.DoctorSlots.ToList();
+                            // A row whose time no DoctorSlot has can't be given a slot id, so it
+                            // is left out.
+                            list = list.Where(x => slot.Any(t => t.Time == x.SlotTime.Remove(5, 3))).ToList();
                             if (list != null)
                             {
                                 // Monday
@@ -135,15 +138,13 @@ namespace RennoVex.Controllers
                                         var time1 = time.Remove(5, 3);
                                         DoctorSlot s = slot.Where(x => x.Time == time1).FirstOrDefault();
                                         // Slot ids are joined with a trailing comma, so two slots
-                                        // 4 and 7 give "4,7,". When no DoctorSlot has that time, s
-                                        // is null and this line throws.
+                                        // 4 and 7 give "4,7,".
                                         slots += s.Id + ",";
                                         day = result.WeekDay;
                                     }
                                     // An entry is added for Monday even when it has no rows; then
-                                    // Day keeps its previous value, starting from the empty
-                                    // string, and Slots is empty.
-                                    docschedules.Add(new ResponseContract.DoctorScheduleContract { Day = day, Slots = slots });
+                                    // Slots is empty.
+                                    docschedules.Add(new ResponseContract.DoctorScheduleContract { Day = "Monday", Slots = slots });
                                     slots = "";
                                     //Tuesday
                                     List<Doctorbookingschedule> tuesday = list.Where(x => x.WeekDay == "Tuesday").ToList();
@@ -155,9 +156,9 @@ namespace RennoVex.Controllers
                                         slots += slot1.Id + ",";
                                         day = result.WeekDay;
                                     }
-                                    // As with Monday, a day with no rows still yields an entry,
-                                    // but Day carries over the name of the last day that had rows.
-                                    docschedules.Add(new ResponseContract.DoctorScheduleContract { Day = day, Slots = slots });
+                                    // As with Monday, a day with no rows still yields an entry
+                                    // under its own name.
+                                    docschedules.Add(new ResponseContract.DoctorScheduleContract { Day = "Tuesday", Slots = slots });
                                     slots = "";
                                     //Wednesday
                                     List<Doctorbookingschedule> wednesday = list.Where(x => x.WeekDay == "Wednesday").ToList();
@@ -169,7 +170,7 @@ namespace RennoVex.Controllers
                                         slots += slot2.Id + ",";
                                         day = result.WeekDay;
                                     }
-                                    docschedules.Add(new ResponseContract.DoctorScheduleContract { Day = day, Slots = slots });
+                                    docschedules.Add(new ResponseContract.DoctorScheduleContract { Day = "Wednesday", Slots = slots });
                                     slots = "";
                                     //Thursday
                                     List<Doctorbookingschedule> thursday = list.Where(x => x.WeekDay == "Thursday").ToList();
@@ -181,7 +182,7 @@ namespace RennoVex.Controllers
                                         slots += slot3.Id + ",";
                                         day = result.WeekDay;
                                     }
-                                    docschedules.Add(new ResponseContract.DoctorScheduleContract { Day = day, Slots = slots });
+                                    docschedules.Add(new ResponseContract.DoctorScheduleContract { Day = "Thursday", Slots = slots });
                                     slots = "";
                                     //Friday
                                     List<Doctorbookingschedule> friday = list.Where(x => x.WeekDay == "Friday").ToList();
@@ -193,7 +194,7 @@ namespace RennoVex.Controllers
                                         slots += slot4.Id + ",";
                                         day = result.WeekDay;
                                     }
-                                    docschedules.Add(new ResponseContract.DoctorScheduleContract { Day = day, Slots = slots });
+                                    docschedules.Add(new ResponseContract.DoctorScheduleContract { Day = "Friday", Slots = slots });
                                     slots = "";
                                     //Saturday
                                     List<Doctorbookingschedule> saturday = list.Where(x => x.WeekDay == "Saturday").ToList();
@@ -208,7 +209,7 @@ namespace RennoVex.Controllers
                                     // Sunday is never queried, so any Sunday rows are left out of
                                     // the schedule. slots is not cleared after Saturday, but it is
                                     // reset before the next doctor's schedule is built.
-                                    docschedules.Add(new ResponseContract.DoctorScheduleContract { Day = day, Slots = slots });
+                                    docschedules.Add(new ResponseContract.DoctorScheduleContract { Day = "Saturday", Slots = slots });
                                 }
                                 
                             }

@@ -33,9 +33,9 @@ namespace RennoVex.Controllers
             List<DoctorProfileDataContract1> doctorlist = new List<DoctorProfileDataContract1>();
             List<TrendDiseaseDetail> detaillist = new List<TrendDiseaseDetail>();
 
-            // param.Id must be a decimal integer string. int.Parse throws on null or non-numeric
-            // input before any lookup runs.
-            int ID = int.Parse(param.Id);
+            // param.Id must be a decimal integer string. Null or non-numeric input leaves ID at 0,
+            // which matches no topic.
+            int.TryParse(param.Id, out int ID);
 
             
             var content = abc.TrendingTopics//your db context class
@@ -92,7 +92,7 @@ namespace RennoVex.Controllers
                         var UserDetail = abc.AspNetUsers.Where(a => a.Id == Doctor.ApplicationUserId).FirstOrDefault();
 
                         // The first qualification row for the doctor supplies both Education and
-                        // EducationInstitute.
+                        // EducationInstitute; both stay null when there is none.
                         var QualificationDetail = abc.DoctorQualificationNews.Where(x => x.DoctorProfileId == Doctor.ApplicationUserId).FirstOrDefault();
 
                         string Email = "";
@@ -119,15 +119,15 @@ namespace RennoVex.Controllers
 
                         var CountryId = conutrylist.Where(x => x.CountryName1 == Doctor.Country).FirstOrDefault();
                         // Country and city ids are found by exact name match against the doctor's
-                        // Country and City text.
-                        doctorprofile.CountryId = CountryId.Id.ToString();
+                        // Country and City text; without a match they stay null.
+                        doctorprofile.CountryId = CountryId?.Id.ToString();
                         var CityId = citylist.Where(x => x.Name == Doctor.City).FirstOrDefault();
-                        doctorprofile.CityId = CityId.Cityid.ToString();
+                        doctorprofile.CityId = CityId?.Cityid.ToString();
 
                         doctorprofile.ApplicationUserId = Doctor.ApplicationUserId;
                         doctorprofile.DoctorSpecialty = Doctor.DoctorSpecialty.Description.ToString();
-                        doctorprofile.Education = QualificationDetail.Title;
-                        doctorprofile.EducationInstitute = QualificationDetail.Institute;
+                        doctorprofile.Education = QualificationDetail?.Title;
+                        doctorprofile.EducationInstitute = QualificationDetail?.Institute;
                         doctorprofile.FirstName = Doctor.FirstName;
                         doctorprofile.ImgLink = Doctor.ImgLink;
                         doctorprofile.LastName = Doctor.LastName;
@@ -162,13 +162,16 @@ namespace RennoVex.Controllers
                             // The full slot table is loaded once per approved doctor and searched
                             // in memory for each schedule row.
                             List<DoctorSlot> slotlist = abc.DoctorSlots.ToList();
+                            // A row whose time no DoctorSlot has can't be given a slot id, so it
+                            // is left out.
+                            schedulelist = schedulelist.Where(x => slotlist.Any(t => t.Time == x.SlotTime.Remove(5, 3))).ToList();
 
                             if (schedulelist != null)
                             {
 
                                 // Each weekday is collected in a fixed order from Monday to
-                                // Saturday. Slot is cleared after each day so that a day's entry
-                                // holds only that day's ids.
+                                // Saturday, each entry under its own day's name. Slot is cleared
+                                // after each day so that a day's entry holds only that day's ids.
                                 List<Doctorbookingschedule> Monday = schedulelist.Where(x => x.WeekDay == "Monday").ToList();
                                 foreach (Doctorbookingschedule schedule in Monday)
                                 {
@@ -184,7 +187,7 @@ namespace RennoVex.Controllers
                                     Slot = Slot + slot.Id.ToString() + ",";
                                     day = schedule.WeekDay;
                                 }
-                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = day, Slots = Slot });
+                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Monday", Slots = Slot });
                                 Slot = "";
                                 List<Doctorbookingschedule> Tuesday = schedulelist.Where(x => x.WeekDay == "Tuesday").ToList();
                                 foreach (Doctorbookingschedule schedule in Tuesday)
@@ -194,7 +197,7 @@ namespace RennoVex.Controllers
                                     Slot = Slot + slot.Id.ToString() + ",";
                                     day = schedule.WeekDay;
                                 }
-                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = day, Slots = Slot });
+                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Tuesday", Slots = Slot });
                                 Slot = "";
                                 List<Doctorbookingschedule> Wednesday = schedulelist.Where(x => x.WeekDay == "Wednesday").ToList();
                                 foreach (Doctorbookingschedule schedule in Wednesday)
@@ -204,7 +207,7 @@ namespace RennoVex.Controllers
                                     Slot = Slot + slot.Id.ToString() + ",";
                                     day = schedule.WeekDay;
                                 }
-                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = day, Slots = Slot });
+                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Wednesday", Slots = Slot });
                                 Slot = "";
                                 List<Doctorbookingschedule> Thursday = schedulelist.Where(x => x.WeekDay == "Thursday").ToList();
                                 foreach (Doctorbookingschedule schedule in Thursday)
@@ -214,7 +217,7 @@ namespace RennoVex.Controllers
                                     Slot = Slot + slot.Id.ToString() + ",";
                                     day = schedule.WeekDay;
                                 }
-                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = day, Slots = Slot });
+                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Thursday", Slots = Slot });
                                 Slot = "";
                                 List<Doctorbookingschedule> Friday = schedulelist.Where(x => x.WeekDay == "Friday").ToList();
                                 foreach (Doctorbookingschedule schedule in Friday)
@@ -224,7 +227,7 @@ namespace RennoVex.Controllers
                                     Slot = Slot + slot.Id.ToString() + ",";
                                     day = schedule.WeekDay;
                                 }
-                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = day, Slots = Slot });
+                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Friday", Slots = Slot });
                                 Slot = "";
                                 List<Doctorbookingschedule> Saturday = schedulelist.Where(x => x.WeekDay == "Saturday").ToList();
                                 foreach (Doctorbookingschedule schedule in Saturday)
@@ -235,7 +238,7 @@ namespace RennoVex.Controllers
                                     day = schedule.WeekDay;
                                 }
 
-                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = day, Slots = Slot });
+                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Saturday", Slots = Slot });
 
                             }
                             bookDoctorResult.TrendingDoctorprofiles.Add(doctorprofile);

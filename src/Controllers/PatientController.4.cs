@@ -29,7 +29,7 @@ namespace RennoVex.Controllers
             List<CategoryDetailsContract> kk = new List<CategoryDetailsContract>();
 
 
-            int intId = int.Parse(param.Id);
+            int.TryParse(param.Id, out int intId);
             var Trendingexistence = abc.TrendingTopics.Where(x => x.CategoryId == intId).ToList();
             DoctorProfileDataContract1 gg;
             List<CountryName> Countryname2;
@@ -96,16 +96,16 @@ namespace RennoVex.Controllers
                     }
 
                     CountryName rgnnn = Countryname2.Where(x => x.CountryName1 == o.Country).FirstOrDefault();
-                    gg.CountryId = rgnnn.Id.ToString();
+                    gg.CountryId = rgnnn?.Id.ToString();
 
                     CityNames1 rgnnnnn = cityname.Where(x => x.Name == o.City).FirstOrDefault();
-                    gg.CityId = rgnnnnn.Cityid.ToString();
+                    gg.CityId = rgnnnnn?.Cityid.ToString();
 
 
                     gg.ApplicationUserId = o.ApplicationUserId;
                     gg.DoctorSpecialty = o.DoctorSpecialty.Description.ToString();
-                    gg.Education = QualificationTypeandInstitute.Title;
-                    gg.EducationInstitute = QualificationTypeandInstitute.Institute;
+                    gg.Education = QualificationTypeandInstitute?.Title;
+                    gg.EducationInstitute = QualificationTypeandInstitute?.Institute;
                     gg.FirstName = o.FirstName;
                     gg.ImgLink = o.ImgLink;
                     gg.LastName = o.LastName;
@@ -126,6 +126,8 @@ namespace RennoVex.Controllers
                     string day = "";
                     days = "";
                     List<DoctorSlot> Allslottings = abc.DoctorSlots.ToList();
+                    // A row whose time no DoctorSlot has can't be given a slot id, so it is left out.
+                    doctorbookingschedule = doctorbookingschedule.Where(x => Allslottings.Any(t => t.Time == x.SlotTime.Remove(5, 3))).ToList();
 
                     if (doctorbookingschedule != null)
                     {
@@ -142,7 +144,7 @@ namespace RennoVex.Controllers
                         }
                         DoctorSchedule.Add(new DoctorScheduleContract()
                         {
-                            Day = day,
+                            Day = "Monday",
                             Slots = days
                         });
                         days = "";
@@ -160,7 +162,7 @@ namespace RennoVex.Controllers
                         }
                         DoctorSchedule.Add(new DoctorScheduleContract()
                         {
-                            Day = day,
+                            Day = "Tuesday",
                             Slots = days
                         });
                         days = "";
@@ -180,7 +182,7 @@ namespace RennoVex.Controllers
                         }
                         DoctorSchedule.Add(new DoctorScheduleContract()
                         {
-                            Day = day,
+                            Day = "Wednesday",
                             Slots = days
                         });
                         days = "";
@@ -200,7 +202,7 @@ namespace RennoVex.Controllers
                         }
                         DoctorSchedule.Add(new DoctorScheduleContract()
                         {
-                            Day = day,
+                            Day = "Thursday",
                             Slots = days
                         });
                         days = "";
@@ -222,7 +224,7 @@ namespace RennoVex.Controllers
                         }
                         DoctorSchedule.Add(new DoctorScheduleContract()
                         {
-                            Day = day,
+                            Day = "Friday",
                             Slots = days
                         });
                         days = "";
@@ -243,7 +245,7 @@ namespace RennoVex.Controllers
 
                         DoctorSchedule.Add(new DoctorScheduleContract()
                         {
-                            Day = day,
+                            Day = "Saturday",
                             Slots = days
                         });
                     }

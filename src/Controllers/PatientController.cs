@@ -15,11 +15,12 @@ namespace RennoVex.Controllers
 {
     [Route("iOSApp.svc")]
     [ApiController]
-    public partial class PatientController : ControllerBase
+    public partial class PatientController : ControllerBase, IDisposable
     {
         /// <summary>
         /// Context for every action in this controller. Each action replaces it with a new instance
-        /// at its start, so no tracked entities carry over between requests.
+        /// at its start, so no tracked entities carry over between requests. Dispose releases it
+        /// when the request ends.
         /// </summary>
         mangemen_norvefenContext abc;
 
@@ -43,9 +44,8 @@ namespace RennoVex.Controllers
             var emaileurdu = param.Email;
             // Phone logins are turned into the local form held in the Email column. The first
             // three characters are replaced with a single "0", so "+923001234567" becomes
-            // "03001234567". This happens whenever "+92" appears anywhere in the input, not only
-            // at the start.
-            if (emaileurdu.Contains("+92"))
+            // "03001234567". Only a leading "+92" is taken for a country code.
+            if (emaileurdu.StartsWith("+92"))
             {
                 emaileurdu = emaileurdu.Remove(0, 3);
                 emaileurdu = emaileurdu.Insert(0, "0");
@@ -133,13 +133,13 @@ namespace RennoVex.Controllers
 
                         // Portal packages are left out, so only app-side subscriptions decide the
                         // package status shown here.
-                        var Subscriptions = (from c in abc.WeeklySubscriptions where c.PatientProfileId == pp.ApplicationUserId && c.InsuranceProduct.Packagetype != "Portal" select c).ToList();
+                        var Subscriptions = (from c in abc.WeeklySubscriptions where c.PatientProfileId == pp.ApplicationUserId && c.InsuranceProduct.Packagetype != "Portal" orderby c.ExpiryDate select c).ToList();
                         patientprofiledatacontract.MobileNumber = pp.MobileNumber;
                         if (Subscriptions.Count > 0)
                         {
                             // Each subscription overwrites the same profile fields. The one that
-                            // comes last in the query result decides what is returned. The query
-                            // has no ordering, so that is the database's return order.
+                            // comes last decides what is returned: the query orders by expiry, so
+                            // that is the one that runs longest, active if any is.
                             foreach (var pack in Subscriptions)
                             {
                                 DateTime test_date = DateTime.Now;
@@ -582,7 +582,7 @@ namespace RennoVex.Controllers
                         var rate = abc.FeedBacks.Where(x => x.DoctorId == doc.ApplicationUserId).Average(a => (float?)a.RatingPoints) ?? 0;
                         var aspUser = abc.AspNetUsers.Where(a => a.Id == doc.ApplicationUserId).FirstOrDefault();
                         // Only the first qualification row is used for Education and
-                        // EducationInstitute.
+                        // EducationInstitute; both stay null when the doctor has none.
                         var doctorQualification = abc.DoctorQualificationNews.Where(x => x.DoctorProfileId == doc.ApplicationUserId).FirstOrDefault();
                         // Email stays empty when no identity user matches the doctor.
                         string email = "";
@@ -604,8 +604,8 @@ namespace RennoVex.Controllers
                         DoctorProfileDataContract1 doctorProfileData = new DoctorProfileDataContract1();
                         doctorProfileData.ApplicationUserId = doc.ApplicationUserId;
                         doctorProfileData.DoctorSpecialty = doc.DoctorSpecialty.Description.ToString();
-                        doctorProfileData.Education = doctorQualification.Title;
-                        doctorProfileData.EducationInstitute = doctorQualification.Institute;
+                        doctorProfileData.Education = doctorQualification?.Title;
+                        doctorProfileData.EducationInstitute = doctorQualification?.Institute;
                         doctorProfileData.FirstName = doc.FirstName;
                         doctorProfileData.ImgLink = doc.ImgLink;
                         doctorProfileData.LastName = doc.LastName;
@@ -665,6 +665,14 @@ namespace RennoVex.Controllers
             }
             byte[] subkey = Rfc2898DeriveBytes.Pbkdf2(password, decoded[1..17], 1000, HashAlgorithmName.SHA1, 32);
             return CryptographicOperations.FixedTimeEquals(subkey, decoded[17..]);
+        }
+
+        /// <summary>
+        /// MVC calls this when it releases the controller at the end of the request.
+        /// </summary>
+        public void Dispose()
+        {
+            abc?.Dispose();
         }
 
     }

@@ -56,14 +56,19 @@ public class AccountTests(ApiFixture api)
     {
         ApiFixture.AddPatient("login5", "login5@clinic.example");
         ApiFixture.AddPatient("login6", "login6@clinic.example");
+        ApiFixture.AddPatient("login7", "login7@clinic.example");
         ApiFixture.Add(new WeeklySubscription { PatientProfileId = "login5", InsuranceProductId = 1, ExpiryDate = DateTime.Today.AddDays(-1) },
-            new WeeklySubscription { PatientProfileId = "login6", InsuranceProductId = 2, ExpiryDate = DateTime.Today.AddDays(30) });
+            new WeeklySubscription { PatientProfileId = "login6", InsuranceProductId = 2, ExpiryDate = DateTime.Today.AddDays(30) },
+            new WeeklySubscription { PatientProfileId = "login7", InsuranceProductId = 1, ExpiryDate = DateTime.Today.AddDays(30) },
+            new WeeklySubscription { PatientProfileId = "login7", InsuranceProductId = 1, ExpiryDate = DateTime.Today.AddDays(-30) });
 
         var expired = api.Post("Login", new { Email = "login5@clinic.example", Password = ApiFixture.Password })["LoginResult"]["CustomerProfile"];
         var portalOnly = api.Post("Login", new { Email = "login6@clinic.example", Password = ApiFixture.Password })["LoginResult"]["CustomerProfile"];
+        var renewed = api.Post("Login", new { Email = "login7@clinic.example", Password = ApiFixture.Password })["LoginResult"]["CustomerProfile"];
 
         Assert.Equal(("NonActive date issue", "None"), ((string)expired["PackageStatus"], (string)expired["PackageSubscribed"]));
         Assert.Equal(("NonActive no Package", "000"), ((string)portalOnly["PackageStatus"], (string)portalOnly["VideoCalls"]));
+        Assert.Equal(("Active", "Gold"), ((string)renewed["PackageStatus"], (string)renewed["PackageSubscribed"]));
     }
 
     [Fact]

@@ -9,12 +9,13 @@ public class CatalogueTests(ApiFixture api)
     private static JToken Doctor(JToken doctors, string id) => doctors.Single(d => (string)d["ApplicationUserId"] == id);
 
     /// <summary>
-    /// doc1's week, Monday to Saturday: slot 2 on Monday and slot 1 on Tuesday.
+    /// doc1's week, Monday to Saturday, each day under its own name: slot 2 on Monday and slot 1
+    /// on Tuesday.
     /// </summary>
     private static void AssertScheduleOfDoc1(JToken doctor)
     {
         var schedule = doctor["DoctorSchedule"].Select(d => ((string)d["Day"], (string)d["Slots"])).ToList();
-        Assert.Equal(6, schedule.Count);
+        Assert.Equal(["Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday"], schedule.Select(d => d.Item1));
         Assert.Equal(("Monday", "2,"), schedule[0]);
         Assert.Equal(("Tuesday", "1,"), schedule[1]);
     }
@@ -77,6 +78,7 @@ public class CatalogueTests(ApiFixture api)
         Assert.Equal(("1", "10", "0"), ((string)doctor["CountryId"], (string)doctor["CityId"], (string)doctor["Rate"]));
         AssertScheduleOfDoc1(doctor);
         Assert.Equal("InvalidTrendingId", (string)api.Post("TrendingDiseaseDetails", new { Id = "99" })["TrendingDiseaseDetailsResult"]["Message"]);
+        Assert.Equal("InvalidTrendingId", (string)api.Post("TrendingDiseaseDetails", new { Id = "abc" })["TrendingDiseaseDetailsResult"]["Message"]);
     }
 
     [Fact]
@@ -87,6 +89,7 @@ public class CatalogueTests(ApiFixture api)
         Assert.Equal("0000", (string)reply["ResponseCode"]);
         Assert.Equal(("Spread", "Mosquitoes"), ((string)reply["TrendDiseaseDetailsList"].Single()["Title"], (string)reply["TrendDiseaseDetailsList"].Single()["Description"]));
         AssertScheduleOfDoc1(Doctor(reply["TrendingDoctorprofiles"], "doc1"));
+        Assert.Equal("InvalidTrendingId", (string)api.Post("TrendingDiseaseDetailsNew", new { Id = "abc" })["TrendingDiseaseDetailsNewResult"]["Message"]);
     }
 
     [Fact]
@@ -97,6 +100,30 @@ public class CatalogueTests(ApiFixture api)
         Assert.Equal("0000", (string)reply["ResponseCode"]);
         Assert.Equal(("1", "Dengue"), ((string)reply["SubCategoryDetails"].Single()["Id"], (string)reply["SubCategoryDetails"].Single()["Name"]));
         AssertScheduleOfDoc1(Doctor(reply["CategoryDoctorprofiles"], "doc1"));
+        Assert.Empty(api.Post("CategoryDiseaseDetails", new { Id = "abc" })["CategoryDiseaseDetailsResult"]["CategoryDoctorprofiles"]);
+    }
+
+    [Fact]
+    public void The_doctor_lists_keep_a_doctor_without_qualification_known_place_or_known_slot_time()
+    {
+        ApiFixture.Add(new DoctorProfile
+            {
+                ApplicationUserId = "odd1", Country = "Narnia", City = "Atlantis", Status = "Approved", ForPortalStatus = "Approved",
+                OnlineDoctor = "True", Allqualifications = "MBBS", DoctorDutyTime = "9-5", DoctorSpecialtyId = 1, DoctorCategoryId = 5,
+            },
+            new Doctorbookingschedule { DoctorId = "odd1", WeekDay = "Monday", SlotTime = "11:15:00", Slot1 = "9" });
+
+        Assert.Null((string)Doctor(api.Post("DoctorList", new { Key = "YOUR_API_KEY" })["DoctorListResult"]["Doctorprofiles"], "odd1")["Education"]);
+        foreach (var doctor in new[]
+        {
+            Doctor(api.Post("TrendingDiseaseDetails", new { Id = "1" })["TrendingDiseaseDetailsResult"]["TrendingDoctorprofiles"], "odd1"),
+            Doctor(api.Post("TrendingDiseaseDetailsNew", new { Id = "1" })["TrendingDiseaseDetailsNewResult"]["TrendingDoctorprofiles"], "odd1"),
+            Doctor(api.Post("CategoryDiseaseDetails", new { Id = "5" })["CategoryDiseaseDetailsResult"]["CategoryDoctorprofiles"], "odd1"),
+        })
+        {
+            Assert.Equal((null, null, null), ((string)doctor["CountryId"], (string)doctor["CityId"], (string)doctor["Education"]));
+            Assert.Equal(("Monday", ""), ((string)doctor["DoctorSchedule"][0]["Day"], (string)doctor["DoctorSchedule"][0]["Slots"]));
+        }
     }
 
     [Fact]
