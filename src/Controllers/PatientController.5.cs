@@ -17,16 +17,23 @@ namespace RennoVex.Controllers
 
             abc = new mangemen_norvefenContext();
             AppointmentResult response = new AppointmentResult();
-            DateTime date = Convert.ToDateTime(param.AppointmentDate);
+            DateTime date = Convert.ToDateTime(param.AppointmentDate, System.Globalization.CultureInfo.InvariantCulture);
             var slot_time = abc.DoctorSlots.Where(x => x.Id == Int32.Parse(param.SlotId)).FirstOrDefault();
             var doctor_book_deatails = abc.Doctorbookingschedules.Where(x => x.DoctorId == param.DoctorId && x.WeekDay == System.DateTime.Parse(param.AppointmentDate, System.Globalization.CultureInfo.InvariantCulture).DayOfWeek.ToString()).FirstOrDefault();
+            bool booked = false;
             try
             {
                 var time_slot = abc.Doctorbookings.Where(x => x.DoctorId == param.DoctorId && x.Bookingdate.Year == date.Year && x.Bookingdate.Month == date.Month && x.Bookingdate.Day == date.Day).FirstOrDefault();
 
                 if (time_slot != null)
                 {
-                    if (doctor_book_deatails.Slot1 == param.SlotId)
+                    // A time that the day's booking row already holds is taken.
+                    if (new[] { time_slot.Slot1, time_slot.Slot2, time_slot.Slot3, time_slot.Slot4, time_slot.Slot5 }.Contains(slot_time.Time))
+                    {
+                        response.Message = "Slot Already Booked";
+                        response.ResponseCode = "0001";
+                    }
+                    else if (doctor_book_deatails.Slot1 == param.SlotId)
                     {
                         PatientBooking patient_appointment = new PatientBooking();
                         patient_appointment.AppointmentType = param.AppointmentType;
@@ -57,8 +64,9 @@ namespace RennoVex.Controllers
                         //add appointment to db
                         abc.PatientBookings.Add(patient_appointment);
                         abc.SaveChanges();
+                        booked = true;
 
-                        var result = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).ToList();
+                        var result = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
                         PatientBooking patient_app = result.LastOrDefault();
 
                         date = patient_app.AppointmentDate;
@@ -113,7 +121,8 @@ namespace RennoVex.Controllers
                         //add appointment to db
                         abc.PatientBookings.Add(patient_appointment);
                         abc.SaveChanges();
-                        var result = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).ToList();
+                        booked = true;
+                        var result = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
                         PatientBooking patient_app = result.LastOrDefault();
 
                         date = patient_app.AppointmentDate;
@@ -167,8 +176,9 @@ namespace RennoVex.Controllers
                         //add appointment to db
                         abc.PatientBookings.Add(patient_appointment);
                         abc.SaveChanges();
+                        booked = true;
 
-                        var resultappointments = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).ToList();
+                        var resultappointments = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
                         PatientBooking patient_app = resultappointments.LastOrDefault();
 
                         date = patient_app.AppointmentDate;
@@ -221,10 +231,11 @@ namespace RennoVex.Controllers
                         //add appointment to db
                         abc.PatientBookings.Add(patient_appointment);
                         abc.SaveChanges();
+                        booked = true;
 
 
 
-                        var result = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).ToList();
+                        var result = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
                         PatientBooking patient_app = result.LastOrDefault();
 
                         date = patient_app.AppointmentDate;
@@ -278,8 +289,9 @@ namespace RennoVex.Controllers
                         //add appointment to db
                         abc.PatientBookings.Add(patient_appointment);
                         abc.SaveChanges();
+                        booked = true;
 
-                        var result = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).ToList();
+                        var result = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
                         PatientBooking patient_app = result.LastOrDefault();
 
                         date = patient_app.AppointmentDate;
@@ -323,8 +335,9 @@ namespace RennoVex.Controllers
 
             catch (Exception)
             {
-                response.Message = "Slot Not Found";
-                response.ResponseCode = "0001";
+                // A failure after SaveChanges leaves the booking stored, so it is reported as made.
+                response.Message = booked ? "Success" : "Slot Not Found";
+                response.ResponseCode = booked ? "0000" : "0001";
                 WrapAppointmentResult result1 = new WrapAppointmentResult();
                 result1.BookAppointmentResult = response;
                 return result1;

@@ -21,7 +21,7 @@ namespace RennoVex.Controllers
             DateTime localDatetTime = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow, destinationTimeZone);
             abc = new RennoVex.Models.mangemen_norvefenContext();
             AppointmentResult Appointments = new AppointmentResult();
-            DateTime date = Convert.ToDateTime(param.AppointmentDate);
+            DateTime date = Convert.ToDateTime(param.AppointmentDate, CultureInfo.InvariantCulture);
             int slotno;
             Models.DoctorSlot singleslot;
             DateTime myDateTime = DateTime.Parse(param.AppointmentDate, CultureInfo.InvariantCulture);
@@ -32,6 +32,7 @@ namespace RennoVex.Controllers
             string time = slottime.Insert(5, ":00");
             singleslot = abc.DoctorSlots.Where(x => x.Time == slottime).FirstOrDefault();
             Models.Doctorbookingschedule doctorschedule = abc.Doctorbookingschedules.Where(x => x.DoctorId == param.DoctorId && x.WeekDay == day && x.SlotTime == time).FirstOrDefault();
+            bool booked = false;
             try
             {
                 Models.Doctorbookingnews singlebooking = abc.Doctorbookingnews.Where(x => x.DoctorId == doctorid && x.Bookingdate.Year == date.Year && x.Bookingdate.Month == date.Month && x.Bookingdate.Day == date.Day && x.SlotId == doctorschedule.Id).FirstOrDefault();
@@ -56,7 +57,8 @@ namespace RennoVex.Controllers
                     abc.Doctorbookingnews.Add(bookedinfo);
                     abc.PatientBookings.Add(account);
                     abc.SaveChanges();
-                    List<PatientBooking> patient_app1 = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).ToList();
+                    booked = true;
+                    List<PatientBooking> patient_app1 = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
                     PatientBooking patient_app = patient_app1.LastOrDefault();
                     var a = patient_app.AppointmentDate.ToString();
                     string date1 = a.Split(' ')[0].ToString();
@@ -114,7 +116,7 @@ namespace RennoVex.Controllers
                             nn.data.bodyAppointment.DoctorName = doctor1.FirstName + " " + doctor1.LastName;
                             nn.data.bodyAppointment.DoctorImage = doctor1.ImgLink;
                             nn.data.bodyAppointment.DoctorExperience = doctor1.Experience;
-                            nn.data.bodyAppointment.DoctorInstitute = fetchinstitute.Institute;
+                            nn.data.bodyAppointment.DoctorInstitute = fetchinstitute?.Institute;
                             nn.data.bodyAppointment.DoctorEducation = doctor1.Allqualifications;
                             nn.data.bodyAppointment.DoctorSpeciality = fetchdepart.Description;
                             nn.data.bodyAppointment.DoctorEmail = doctoremail.Email;
@@ -164,8 +166,9 @@ namespace RennoVex.Controllers
             }
             catch (Exception e)
             {
-                Appointments.Message = "Slot Not Found";
-                Appointments.ResponseCode = "0001";
+                // A failure after SaveChanges leaves the booking stored, so it is reported as made.
+                Appointments.Message = booked ? "Success" : "Slot Not Found";
+                Appointments.ResponseCode = booked ? "0000" : "0001";
                 WrapAppointmentNewResult wr = new WrapAppointmentNewResult();
                 wr.BookAppointmentNewResult = Appointments;
                 return wr;
@@ -317,7 +320,7 @@ namespace RennoVex.Controllers
                         DoctorName = doctor1.FirstName + " " + doctor1.LastName,
                         DoctorImage = doctor1.ImgLink,
                         DoctorExperience = doctor1.Experience,
-                        DoctorInstitute = fetchinstitute.Institute,
+                        DoctorInstitute = fetchinstitute?.Institute,
                         DoctorEducation = doctor1.Allqualifications,
                         DoctorSpeciality = fetchdepart.Description,
                         DoctorEmail = doctoremail.Email,

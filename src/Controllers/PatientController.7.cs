@@ -32,10 +32,9 @@ namespace RennoVex.Controllers
             {
                 foreach (var item in PatientQuestions)
                 {
-                    var StrQDate = "";
+                    var StrQDate = item.QuestionDate.ToString().Split(' ')[0];
                     if (item.Status == "Answered")
                     {
-                        StrQDate = item.QuestionDate.ToString().Split(' ')[0];
                         var StrADate = item.AnswerDate.Date.ToString().Split(' ')[0];
                         var doctor = abc.DoctorProfiles.Where(x => x.ApplicationUserId == item.Doctorid).FirstOrDefault();
                         var doctorq = abc.DoctorQualifications.Where(x => x.DoctorProfileId == doctor.ApplicationUserId).FirstOrDefault();
@@ -175,6 +174,7 @@ namespace RennoVex.Controllers
                                 medicineName = item4.MedicineName.MedicineName1,
                                 morning = item4.Morning,
                                 night = item4.Night,
+                                day = item4.Day,
                                 noOfDays = item4.Days
                             });
                         }
@@ -260,7 +260,7 @@ namespace RennoVex.Controllers
                         patient.Disease = patient.Disease + disease.Disease+",";
                     }
                     
-                    var package = abc.WeeklySubscriptions.Where(x => x.PatientProfileId == patient1.ApplicationUserId && x.InsuranceProduct.Packagetype != "Portal").FirstOrDefault();
+                    var package = abc.WeeklySubscriptions.Where(x => x.PatientProfileId == patient1.ApplicationUserId && x.InsuranceProduct.Packagetype != "Portal").OrderByDescending(x => x.ExpiryDate).FirstOrDefault();
 
                         patient.MobileNumber = patient1.MobileNumber;
                    
@@ -316,6 +316,10 @@ namespace RennoVex.Controllers
 
                 int count = patient.Freecall;
                 count = count - 1;
+                if (count < 0)
+                {
+                    throw new InvalidOperationException("No free calls left");
+                }
                 patient.Freecall = count;
                 abc.SaveChanges();
                 result.Message = "Success";
@@ -374,7 +378,7 @@ namespace RennoVex.Controllers
             this.abc = new mangemen_norvefenContext();
             SimpleResult simpleResult = new SimpleResult();
             string first = param.Email;
-            if (first.Contains("+92"))
+            if (first.StartsWith("+92"))
             {
                 first = first.Remove(0, 3);
                 first = first.Insert(0, "0");
@@ -449,7 +453,7 @@ namespace RennoVex.Controllers
             var result = new ResponseContract.SimpleResult();
             this.abc = new mangemen_norvefenContext();
             string first = param.Email;
-            if (first.Contains("+92"))
+            if (first.StartsWith("+92"))
             {
                 first = first.Remove(0, 3);
                 first = first.Insert(0, "0");
@@ -545,7 +549,7 @@ namespace RennoVex.Controllers
         }
         private string URLCalling(string url, string json)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(url);
             
             client.DefaultRequestHeaders.Add(HttpRequestHeader.ContentType.ToString(), "application/json");

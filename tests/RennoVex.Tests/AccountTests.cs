@@ -111,6 +111,7 @@ public class AccountTests(ApiFixture api)
     {
         ApiFixture.AddPatient("data1", "03011111111@clinic.example", "03011111111");
         ApiFixture.Add(new PatientDisease { PatientProfileId = "data1", DiseaseListid = 3 },
+            new WeeklySubscription { PatientProfileId = "data1", InsuranceProductId = 1, ExpiryDate = DateTime.Today.AddDays(-30) },
             new WeeklySubscription { PatientProfileId = "data1", InsuranceProductId = 1, ExpiryDate = DateTime.Today.AddDays(3), VideoCalls = 2, VoiceCalls = 1 });
 
         var reply = api.Post("GetcustomerData", new { CustomerMobilenumber = "03011111111", Corporate = "None" })["GetcustomerDataResult"];

@@ -1,3 +1,5 @@
+using System.Globalization;
+using Microsoft.Data.Sqlite;
 using RennoVex.Models;
 
 namespace RennoVex.Tests;
@@ -7,11 +9,11 @@ public class AppointmentTests(ApiFixture api)
 {
     private static readonly string Tuesday = ApiFixture.NextDay(DayOfWeek.Tuesday).ToString("yyyy-MM-dd");
 
-    private string Book(string doctor, string date, string slot) =>
-        (string)api.Post("BookAppointment", new { PatientId = "book1", DoctorId = doctor, AppointmentDate = date, AppointmentType = "Video", SlotId = slot })["BookAppointmentResult"]["Message"];
+    private string Book(string doctor, string date, string slot, string patient = "book1") =>
+        (string)api.Post("BookAppointment", new { PatientId = patient, DoctorId = doctor, AppointmentDate = date, AppointmentType = "Video", SlotId = slot })["BookAppointmentResult"]["Message"];
 
-    private object NewBooking(string patient, string doctor) =>
-        new { PatientId = patient, DoctorId = doctor, AppointmentDate = ApiFixture.NextMonday(), AppointmentType = "Video", SlotId = "2", SlotTime = "09:30" };
+    private object NewBooking(string patient, string doctor, string date = null) =>
+        new { PatientId = patient, DoctorId = doctor, AppointmentDate = date ?? ApiFixture.NextMonday(), AppointmentType = "Video", SlotId = "2", SlotTime = "09:30" };
 
     [Fact]
     public void BookAppointment_books_a_slot_of_the_doctors_day_and_fills_the_days_booking()
@@ -22,6 +24,7 @@ public class AppointmentTests(ApiFixture api)
         var reply = api.Post("BookAppointment", new { PatientId = "book1", DoctorId = "bookdoc1", AppointmentDate = Tuesday, AppointmentType = "Video", SlotId = "1" })["BookAppointmentResult"];
 
         Assert.Equal(("0000", "09:00", "Sara Aziz", "Digital"), ((string)reply["ResponseCode"], (string)reply["AppointmentTime"], (string)reply["DoctorName"], (string)reply["AppointmentMedium"]));
+        Assert.Equal("Slot Already Booked", Book("bookdoc1", Tuesday, "1", "book2"));
         using var db = ApiFixture.Db();
         Assert.Equal("09:00", db.Doctorbookings.Single(b => b.DoctorId == "bookdoc1").Slot1);
         var booking = db.PatientBookings.Single(b => b.DoctorId == "bookdoc1");
@@ -38,6 +41,22 @@ public class AppointmentTests(ApiFixture api)
         Assert.Equal("Inavlid Date", Book("bookdoc2", ApiFixture.NextMonday(), "2"));
         using var db = ApiFixture.Db();
         Assert.False(db.PatientBookings.Any(b => b.DoctorId == "bookdoc2"));
+    }
+
+    [Fact]
+    public void BookAppointment_reports_a_stored_booking_as_made_when_the_doctors_profile_is_gone()
+    {
+        ApiFixture.AddDoctor("bookdoc3");
+        ApiFixture.Add(new Doctorbooking { DoctorId = "bookdoc3", Bookingdate = DateTime.Parse(Tuesday) });
+        using (var sqlite = new SqliteConnection("Data Source=app_db.db;Foreign Keys=False"))
+        {
+            sqlite.Open();
+            new SqliteCommand("DELETE FROM DoctorProfiles WHERE ApplicationUserId = 'bookdoc3'", sqlite).ExecuteNonQuery();
+        }
+
+        Assert.Equal("Success", Book("bookdoc3", Tuesday, "1"));
+        using var db = ApiFixture.Db();
+        Assert.Single(db.PatientBookings.Where(b => b.DoctorId == "bookdoc3"));
     }
 
     [Fact]
@@ -82,6 +101,36 @@ public class AppointmentTests(ApiFixture api)
         Assert.DoesNotContain(api.Outside.At("/fcm/send"), r => r.Body.Contains("newpat2-token") || r.Body.Contains("newdoc2-token"));
         using var db = ApiFixture.Db();
         Assert.Single(db.PatientBookings.Where(b => b.PatientId == "newpat2"));
+    }
+
+    [Fact]
+    public void BookAppointmentNew_reports_a_stored_booking_as_made_when_the_patient_has_no_profile()
+    {
+        ApiFixture.AddDoctor("newdoc3");
+
+        Assert.Equal("Success", (string)api.Post("BookAppointmentNew", NewBooking("newpat3", "newdoc3"))["BookAppointmentNewResult"]["Message"]);
+        using var db = ApiFixture.Db();
+        Assert.Single(db.PatientBookings.Where(b => b.PatientId == "newpat3"));
+    }
+
+    [Fact]
+    public void BookAppointmentNew_stores_the_date_it_looked_the_weekday_up_for_on_a_day_first_server()
+    {
+        ApiFixture.AddDoctor("newdoc4");
+        var monday = ApiFixture.NextDay(DayOfWeek.Monday);
+        CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("en-GB");
+        try
+        {
+            var reply = api.Post("BookAppointmentNew", NewBooking("newpat4", "newdoc4", monday.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)));
+            Assert.Equal("0000", (string)reply["BookAppointmentNewResult"]["ResponseCode"]);
+        }
+        finally
+        {
+            CultureInfo.DefaultThreadCurrentCulture = null;
+        }
+
+        using var db = ApiFixture.Db();
+        Assert.Equal(monday, db.PatientBookings.Single(b => b.PatientId == "newpat4").AppointmentDate);
     }
 
     [Fact]

@@ -38,8 +38,9 @@ public class PatientRecordTests(ApiFixture api)
         var reply = api.Post("CustomerQuestion", new { CustomerId = "ask3" })["CustomerQuestionResult"];
 
         Assert.Equal("0000", (string)reply["ResponseCode"]);
-        Assert.Equal([("Fever?", "Rest", "Sara Aziz"), ("Rash?", null, null)],
-            reply["QuestionList"].Select(q => ((string)q["Question"], (string)q["Answer"], (string)q["DoctorName"])));
+        var today = DateTime.Today.ToString().Split(' ')[0];
+        Assert.Equal([("Fever?", "Rest", "Sara Aziz", today), ("Rash?", null, null, today)],
+            reply["QuestionList"].Select(q => ((string)q["Question"], (string)q["Answer"], (string)q["DoctorName"], (string)q["QuestionDate"])));
         Assert.Equal("No Appointments Found", (string)api.Post("CustomerQuestion", new { CustomerId = "nobody" })["CustomerQuestionResult"]["Message"]);
     }
 
@@ -62,12 +63,14 @@ public class PatientRecordTests(ApiFixture api)
     public void CustomerConsultationWithDate_returns_only_the_consultations_inside_the_range()
     {
         ApiFixture.Add(Consultation(201, "cons2", "2026-11-30 23:00"), Consultation(202, "cons2", "2026-12-01 08:00"),
-            Consultation(203, "cons2", "2026-12-10 18:00"), Consultation(204, "cons2", "2026-12-11 00:00"));
+            Consultation(203, "cons2", "2026-12-10 18:00"), Consultation(204, "cons2", "2026-12-11 00:00"),
+            new PrescribeDetial { ConsultationId = 202, MedicineNameId = 1, Morning = "1", Day = "0", Night = "1", Days = "3" });
 
         var reply = api.Post("CustomerConsultationWithDate", new { CustomerId = "cons2", DateFrom = "2026-12-01", DateTo = "2026-12-10" })["CustomerConsultationWithDateResult"];
 
         Assert.Equal("0000", (string)reply["ResponseCode"]);
         Assert.Equal(["202", "203"], reply["ConusltationList"].Select(c => (string)c["id"]));
+        Assert.Equal(("Panadol", "0"), ((string)reply["ConusltationList"][0]["Consultationdetails"][0]["medicineName"], (string)reply["ConusltationList"][0]["Consultationdetails"][0]["day"]));
     }
 
     [Fact]
