@@ -75,7 +75,7 @@ namespace RennoVex
             public GetBlogs()
             {
 
-                Message = "test";
+                Message = "";
                 Blogs = new List<Models.Blog>();
 
             }

@@ -59,6 +59,8 @@ namespace Microsoft.Data.SqlClient
         }
 
         public bool Read() => reader.Read();
+
+        public void Close() => reader.Close();
     }
 
     public class SqlDataAdapter

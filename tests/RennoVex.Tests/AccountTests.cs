@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore;
 using RennoVex.Models;
 
 namespace RennoVex.Tests;
@@ -82,6 +83,19 @@ public class AccountTests(ApiFixture api)
         Assert.Equal("Success", Login("03331234567", "newpass"));
         Assert.Equal("Invalid username or password", Login("03331234567", ApiFixture.Password));
         Assert.Equal("Fail", (string)api.Post("ForgotPassword", new { Email = "nobody@clinic.example", Password = "x" })["ForgotPasswordResult"]["Message"]);
+    }
+
+    [Fact]
+    public void ForgotPassword_fails_when_the_database_refuses_the_update()
+    {
+        ApiFixture.AddPatient("forgot2", "forgot2@clinic.example");
+        using (var db = ApiFixture.Db())
+        {
+            db.Database.ExecuteSqlRaw("CREATE TRIGGER refuse_forgot2 BEFORE UPDATE ON AspNetUsers WHEN OLD.Id = 'forgot2' BEGIN SELECT RAISE(ABORT, 'refused'); END");
+        }
+
+        Assert.Equal("Fail", (string)api.Post("ForgotPassword", new { Email = "forgot2@clinic.example", Password = "newpass" })["ForgotPasswordResult"]["Message"]);
+        Assert.Equal("Success", Login("forgot2@clinic.example", ApiFixture.Password));
     }
 
     [Fact]

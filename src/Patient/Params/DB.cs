@@ -20,6 +20,7 @@ namespace RennoVex.Patient.Params
             catch (Exception e)
             {
                 Console.Write(e);
+                throw;
             }
         }
 
@@ -39,9 +40,11 @@ namespace RennoVex.Patient.Params
                 sqlcon.Close();
                 return x;
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                return e.ToString();
+                // "0" is what the callers take for a statement that changed nothing.
+                sqlcon.Close();
+                return "0";
             }
 
         }
@@ -76,7 +79,8 @@ namespace RennoVex.Patient.Params
             }
             catch (Exception)
             {
-                return data;
+                sqlcon.Close();
+                throw;
             }
             sqlcon.Close();
             return data;

@@ -12,7 +12,7 @@ namespace RennoVex.Patient.Params
         public Logic()
         {
         }
-        public static String AlreadyRegister = "";
+        public String AlreadyRegister = "";
 
         private static string Escape(string value)
         {
@@ -39,7 +39,10 @@ namespace RennoVex.Patient.Params
         {
             String query = "select [PhoneNumber] from [dbo].[AspNetUsers] where PhoneNumber='" + Escape(mNo) + "'";
             SqlDataReader dr = db.DRselect(query);
-            if(dr.Read())
+            bool registered = dr.Read();
+            // Closing the reader closes its connection too; the statements below open their own.
+            dr.Close();
+            if(registered)
             {
                 query = "update MasterSehatSahara set RegStatus='Registered' where MSISDN='" + Escape(mNo) + "'";
                 String q = db.IUD(query);
@@ -94,7 +97,10 @@ namespace RennoVex.Patient.Params
         {
             String query = "select [PhoneNumber] from [dbo].[AspNetUsers] where PhoneNumber='" + Escape(mNo) + "'";
             SqlDataReader dr = db.DRselect(query);
-            if (dr.Read())
+            bool registered = dr.Read();
+            // Closing the reader closes its connection too; the statements below open their own.
+            dr.Close();
+            if (registered)
             {
                 query = "update MasterMuhafiz set RegStatus='Registered' where MSISDN='" + Escape(mNo) + "'";
                 String q = db.IUD(query);

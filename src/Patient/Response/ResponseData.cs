@@ -103,9 +103,9 @@ public class CallingContract
             }
             return result;
         }
-        catch (Exception e)
+        catch (Exception)
         {
-            return e.ToString();
+            return "-1";
         }
     }
 
