@@ -114,7 +114,6 @@ namespace RennoVex.Controllers
                         {
                             var list = abc.Doctorbookingschedules
                                 .Where(x => x.DoctorId == dp.ApplicationUserId && x.SlotTime != null).ToList();
-                            string day = "";
                             slots = "";
                             // Every DoctorSlot is loaded once for each approved doctor, and slot
                             // times are matched against this list in memory.
@@ -140,7 +139,6 @@ namespace RennoVex.Controllers
                                         // Slot ids are joined with a trailing comma, so two slots
                                         // 4 and 7 give "4,7,".
                                         slots += s.Id + ",";
-                                        day = result.WeekDay;
                                     }
                                     // An entry is added for Monday even when it has no rows; then
                                     // Slots is empty.
@@ -154,7 +152,6 @@ namespace RennoVex.Controllers
                                         var time1 = time.Remove(5, 3);
                                         DoctorSlot slot1 = slot.Where(x => x.Time == time1).FirstOrDefault();
                                         slots += slot1.Id + ",";
-                                        day = result.WeekDay;
                                     }
                                     // As with Monday, a day with no rows still yields an entry
                                     // under its own name.
@@ -168,7 +165,6 @@ namespace RennoVex.Controllers
                                         var time1 = time.Remove(5, 3);
                                         DoctorSlot slot2 = slot.Where(x => x.Time == time1).FirstOrDefault();
                                         slots += slot2.Id + ",";
-                                        day = result.WeekDay;
                                     }
                                     docschedules.Add(new ResponseContract.DoctorScheduleContract { Day = "Wednesday", Slots = slots });
                                     slots = "";
@@ -180,7 +176,6 @@ namespace RennoVex.Controllers
                                         var time1 = time.Remove(5, 3);
                                         DoctorSlot slot3 = slot.Where(x => x.Time == time1).FirstOrDefault();
                                         slots += slot3.Id + ",";
-                                        day = result.WeekDay;
                                     }
                                     docschedules.Add(new ResponseContract.DoctorScheduleContract { Day = "Thursday", Slots = slots });
                                     slots = "";
@@ -192,7 +187,6 @@ namespace RennoVex.Controllers
                                         var time1 = time.Remove(5, 3);
                                         DoctorSlot slot4 = slot.Where(x => x.Time == time1).FirstOrDefault();
                                         slots += slot4.Id + ",";
-                                        day = result.WeekDay;
                                     }
                                     docschedules.Add(new ResponseContract.DoctorScheduleContract { Day = "Friday", Slots = slots });
                                     slots = "";
@@ -204,7 +198,6 @@ namespace RennoVex.Controllers
                                         var time1 = time.Remove(5, 3);
                                         DoctorSlot slot5 = slot.Where(x => x.Time == time1).FirstOrDefault();
                                         slots += slot5.Id + ",";
-                                        day = result.WeekDay;
                                     }
                                     // Sunday is never queried, so any Sunday rows are left out of
                                     // the schedule. slots is not cleared after Saturday, but it is

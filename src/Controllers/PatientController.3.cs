@@ -157,7 +157,6 @@ namespace RennoVex.Controllers
                             // Schedule rows with a null SlotTime are excluded here, so the Remove
                             // calls below always get a string.
                             List<Doctorbookingschedule> schedulelist = abc.Doctorbookingschedules.Where(x => x.DoctorId == Doctor.ApplicationUserId && x.SlotTime != null).ToList();
-                            string day = "";
                             Slot = "";
                             // The full slot table is loaded once per approved doctor and searched
                             // in memory for each schedule row.
@@ -185,7 +184,6 @@ namespace RennoVex.Controllers
                                     // with a trailing comma; for example, slots 3 and 7 give
                                     // "3,7,".
                                     Slot = Slot + slot.Id.ToString() + ",";
-                                    day = schedule.WeekDay;
                                 }
                                 DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Monday", Slots = Slot });
                                 Slot = "";
@@ -195,7 +193,6 @@ namespace RennoVex.Controllers
                                     string newtime = schedule.SlotTime.Remove(5, 3);
                                     DoctorSlot slot = slotlist.Where(x => x.Time == newtime).FirstOrDefault();
                                     Slot = Slot + slot.Id.ToString() + ",";
-                                    day = schedule.WeekDay;
                                 }
                                 DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Tuesday", Slots = Slot });
                                 Slot = "";
@@ -205,7 +202,6 @@ namespace RennoVex.Controllers
                                     string newtime = schedule.SlotTime.Remove(5, 3);
                                     DoctorSlot slot = slotlist.Where(x => x.Time == newtime).FirstOrDefault();
                                     Slot = Slot + slot.Id.ToString() + ",";
-                                    day = schedule.WeekDay;
                                 }
                                 DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Wednesday", Slots = Slot });
                                 Slot = "";
@@ -215,7 +211,6 @@ namespace RennoVex.Controllers
                                     string newtime = schedule.SlotTime.Remove(5, 3);
                                     DoctorSlot slot = slotlist.Where(x => x.Time == newtime).FirstOrDefault();
                                     Slot = Slot + slot.Id.ToString() + ",";
-                                    day = schedule.WeekDay;
                                 }
                                 DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Thursday", Slots = Slot });
                                 Slot = "";
@@ -225,7 +220,6 @@ namespace RennoVex.Controllers
                                     string newtime = schedule.SlotTime.Remove(5, 3);
                                     DoctorSlot slot = slotlist.Where(x => x.Time == newtime).FirstOrDefault();
                                     Slot = Slot + slot.Id.ToString() + ",";
-                                    day = schedule.WeekDay;
                                 }
                                 DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Friday", Slots = Slot });
                                 Slot = "";
@@ -235,7 +229,6 @@ namespace RennoVex.Controllers
                                     string newtime = schedule.SlotTime.Remove(5, 3);
                                     DoctorSlot slot = slotlist.Where(x => x.Time == newtime).FirstOrDefault();
                                     Slot = Slot + slot.Id.ToString() + ",";
-                                    day = schedule.WeekDay;
                                 }
 
                                 DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Saturday", Slots = Slot });

@@ -123,7 +123,6 @@ namespace RennoVex.Controllers
                     s.ResponseCode = "0000";
 
                     List<Doctorbookingschedule> doctorbookingschedule = abc.Doctorbookingschedules.Where(x => x.DoctorId == o.ApplicationUserId && x.SlotTime != null).ToList();
-                    string day = "";
                     days = "";
                     List<DoctorSlot> Allslottings = abc.DoctorSlots.ToList();
                     // A row whose time no DoctorSlot has can't be given a slot id, so it is left out.
@@ -139,8 +138,6 @@ namespace RennoVex.Controllers
 
                             DoctorSlot abb = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
                             days = days + abb.Id.ToString() + ",";
-
-                            day = v.WeekDay;
                         }
                         DoctorSchedule.Add(new DoctorScheduleContract()
                         {
@@ -157,8 +154,6 @@ namespace RennoVex.Controllers
                             string time1 = o4.SlotTime.Remove(5, 3);
                             DoctorSlot abb = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
                             days = days + abb.Id.ToString() + ",";
-
-                            day = o4.WeekDay;
                         }
                         DoctorSchedule.Add(new DoctorScheduleContract()
                         {
@@ -178,7 +173,6 @@ namespace RennoVex.Controllers
 
                             DoctorSlot abb = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
                             days = days + abb.Id.ToString() + ",";
-                            day = o6.WeekDay;
                         }
                         DoctorSchedule.Add(new DoctorScheduleContract()
                         {
@@ -197,8 +191,6 @@ namespace RennoVex.Controllers
 
                             DoctorSlot abb = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
                             days = days + abb.Id.ToString() + ",";
-
-                            day = o8.WeekDay;
                         }
                         DoctorSchedule.Add(new DoctorScheduleContract()
                         {
@@ -219,8 +211,6 @@ namespace RennoVex.Controllers
 
                             DoctorSlot abb = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
                             days = days + abb.Id.ToString() + ",";
-
-                            day = o10.WeekDay;
                         }
                         DoctorSchedule.Add(new DoctorScheduleContract()
                         {
@@ -240,7 +230,6 @@ namespace RennoVex.Controllers
 
                             DoctorSlot abb = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
                             days = days + abb.Id.ToString() + ",";
-                            day = o12.WeekDay;
                         }
 
                         DoctorSchedule.Add(new DoctorScheduleContract()
