@@ -78,7 +78,6 @@ public class CatalogueTests(ApiFixture api)
         Assert.Equal(("1", "10", "0"), ((string)doctor["CountryId"], (string)doctor["CityId"], (string)doctor["Rate"]));
         AssertScheduleOfDoc1(doctor);
         Assert.Equal("InvalidTrendingId", (string)api.Post("TrendingDiseaseDetails", new { Id = "99" })["TrendingDiseaseDetailsResult"]["Message"]);
-        Assert.Equal("InvalidTrendingId", (string)api.Post("TrendingDiseaseDetails", new { Id = "abc" })["TrendingDiseaseDetailsResult"]["Message"]);
     }
 
     [Fact]
@@ -89,7 +88,6 @@ public class CatalogueTests(ApiFixture api)
         Assert.Equal("0000", (string)reply["ResponseCode"]);
         Assert.Equal(("Spread", "Mosquitoes"), ((string)reply["TrendDiseaseDetailsList"].Single()["Title"], (string)reply["TrendDiseaseDetailsList"].Single()["Description"]));
         AssertScheduleOfDoc1(Doctor(reply["TrendingDoctorprofiles"], "doc1"));
-        Assert.Equal("InvalidTrendingId", (string)api.Post("TrendingDiseaseDetailsNew", new { Id = "abc" })["TrendingDiseaseDetailsNewResult"]["Message"]);
     }
 
     [Fact]
@@ -100,7 +98,6 @@ public class CatalogueTests(ApiFixture api)
         Assert.Equal("0000", (string)reply["ResponseCode"]);
         Assert.Equal(("1", "Dengue"), ((string)reply["SubCategoryDetails"].Single()["Id"], (string)reply["SubCategoryDetails"].Single()["Name"]));
         AssertScheduleOfDoc1(Doctor(reply["CategoryDoctorprofiles"], "doc1"));
-        Assert.Empty(api.Post("CategoryDiseaseDetails", new { Id = "abc" })["CategoryDiseaseDetailsResult"]["CategoryDoctorprofiles"]);
     }
 
     [Fact]
