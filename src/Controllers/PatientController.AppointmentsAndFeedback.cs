@@ -19,7 +19,7 @@ namespace RennoVex.Controllers
             String Timezone_id = "Pakistan Standard Time";
             TimeZoneInfo destinationTimeZone = TimeZoneInfo.FindSystemTimeZoneById(Timezone_id);
             DateTime localDatetTime = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow, destinationTimeZone);
-            abc = new RennoVex.Models.mangemen_norvefenContext();
+            context = new RennoVex.Models.mangemen_norvefenContext();
             AppointmentResult Appointments = new AppointmentResult();
             DateTime date = Convert.ToDateTime(param.AppointmentDate, CultureInfo.InvariantCulture);
             int slotno;
@@ -30,12 +30,12 @@ namespace RennoVex.Controllers
             slotno = int.Parse(param.SlotId);
             String slottime = param.SlotTime;
             string time = slottime.Insert(5, ":00");
-            singleslot = abc.DoctorSlots.Where(x => x.Time == slottime).FirstOrDefault();
-            Models.Doctorbookingschedule doctorschedule = abc.Doctorbookingschedules.Where(x => x.DoctorId == param.DoctorId && x.WeekDay == day && x.SlotTime == time).FirstOrDefault();
+            singleslot = context.DoctorSlots.Where(x => x.Time == slottime).FirstOrDefault();
+            Models.Doctorbookingschedule doctorschedule = context.Doctorbookingschedules.Where(x => x.DoctorId == param.DoctorId && x.WeekDay == day && x.SlotTime == time).FirstOrDefault();
             bool booked = false;
             try
             {
-                Models.Doctorbookingnews singlebooking = abc.Doctorbookingnews.Where(x => x.DoctorId == doctorid && x.Bookingdate.Year == date.Year && x.Bookingdate.Month == date.Month && x.Bookingdate.Day == date.Day && x.SlotId == doctorschedule.Id).FirstOrDefault();
+                Models.Doctorbookingnews singlebooking = context.Doctorbookingnews.Where(x => x.DoctorId == doctorid && x.Bookingdate.Year == date.Year && x.Bookingdate.Month == date.Month && x.Bookingdate.Day == date.Day && x.SlotId == doctorschedule.Id).FirstOrDefault();
 
                 if (singlebooking == null)
                 {
@@ -49,16 +49,16 @@ namespace RennoVex.Controllers
                     account.Status = "Active";
                     account.Appointmentmedium = "Digital";
                     account.Appointmentupdatedate = date.ToString();
-                    Models.Doctorbookingschedule lv = abc.Doctorbookingschedules.Where(x => x.SlotTime == slottime).FirstOrDefault();
+                    Models.Doctorbookingschedule lv = context.Doctorbookingschedules.Where(x => x.SlotTime == slottime).FirstOrDefault();
                     Models.Doctorbookingnews bookedinfo = new Models.Doctorbookingnews();
                     bookedinfo.DoctorId = param.DoctorId;
                     bookedinfo.SlotId = doctorschedule.Id;
                     bookedinfo.Bookingdate = date;
-                    abc.Doctorbookingnews.Add(bookedinfo);
-                    abc.PatientBookings.Add(account);
-                    abc.SaveChanges();
+                    context.Doctorbookingnews.Add(bookedinfo);
+                    context.PatientBookings.Add(account);
+                    context.SaveChanges();
                     booked = true;
-                    List<PatientBooking> patient_app1 = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
+                    List<PatientBooking> patient_app1 = context.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
                     PatientBooking patient_app = patient_app1.LastOrDefault();
                     var a = patient_app.AppointmentDate.ToString();
                     string date1 = a.Split(' ')[0].ToString();
@@ -71,13 +71,13 @@ namespace RennoVex.Controllers
                     Appointments.BookingDate = date2;
 
 
-                    Models.DoctorProfile doctor1 = abc.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
+                    Models.DoctorProfile doctor1 = context.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
 
                     Appointments.DoctorName = doctor1.FirstName + " " + doctor1.LastName;
                     Appointments.AppointmentMedium = patient_app.Appointmentmedium;
 
                     string j = date1.ToString().Split(' ')[0];
-                    Models.PatientProfile profilefetch = abc.PatientProfiles.Where(x => x.ApplicationUserId == param.PatientId).FirstOrDefault();
+                    Models.PatientProfile profilefetch = context.PatientProfiles.Where(x => x.ApplicationUserId == param.PatientId).FirstOrDefault();
                     Appointments.Message = "Success";
                     Appointments.ResponseCode = "0000";
 
@@ -89,16 +89,16 @@ namespace RennoVex.Controllers
                     if (messagetele.Contains("Message Sent to Telecom."))
                     {
                         String backmessage = "MessageSent";
-                        Models.DoctorSpecialty fetchdepart = abc.DoctorSpecialties.Where(x => x.Id == doctor1.DoctorSpecialtyId).FirstOrDefault();
-                        Models.DoctorQualificationNews fetchinstitute = abc.DoctorQualificationNews.Where(x => x.DoctorProfileId == doctor1.ApplicationUserId).FirstOrDefault();
-                        Models.AspNetUser doctoremail = abc.AspNetUsers.Where(x => x.Id == doctor1.ApplicationUserId).FirstOrDefault();
-                        Models.AspNetUser patientemail = abc.AspNetUsers.Where(x => x.Id == profilefetch.ApplicationUserId).FirstOrDefault();
-                        float avg = abc.FeedBacks.Where(x => x.DoctorId == doctor1.ApplicationUserId).Average(a => (float?)a.RatingPoints) ?? 0;
+                        Models.DoctorSpecialty fetchdepart = context.DoctorSpecialties.Where(x => x.Id == doctor1.DoctorSpecialtyId).FirstOrDefault();
+                        Models.DoctorQualificationNews fetchinstitute = context.DoctorQualificationNews.Where(x => x.DoctorProfileId == doctor1.ApplicationUserId).FirstOrDefault();
+                        Models.AspNetUser doctoremail = context.AspNetUsers.Where(x => x.Id == doctor1.ApplicationUserId).FirstOrDefault();
+                        Models.AspNetUser patientemail = context.AspNetUsers.Where(x => x.Id == profilefetch.ApplicationUserId).FirstOrDefault();
+                        float avg = context.FeedBacks.Where(x => x.DoctorId == doctor1.ApplicationUserId).Average(a => (float?)a.RatingPoints) ?? 0;
                         backmessage = message;
 
                         Notification push = new Notification();
 
-                        Models.DeviceToken token = abc.DeviceTokens.Where(x => x.PatientId == profilefetch.ApplicationUserId && x.Status == "Active").OrderByDescending(x => x.Id).FirstOrDefault();
+                        Models.DeviceToken token = context.DeviceTokens.Where(x => x.PatientId == profilefetch.ApplicationUserId && x.Status == "Active").OrderByDescending(x => x.Id).FirstOrDefault();
                         if (token != null && token.Os == "Android")
                         {
                             NotificationAndroidBookingAppointment nn = new NotificationAndroidBookingAppointment();
@@ -130,7 +130,7 @@ namespace RennoVex.Controllers
                         }
 
 
-                        Models.DoctorDeviceToken repdoctor = abc.DoctorDeviceTokens.Where(x => x.DoctorId == doctor1.ApplicationUserId && x.Status == "Active").OrderByDescending(x => x.Id).FirstOrDefault();
+                        Models.DoctorDeviceToken repdoctor = context.DoctorDeviceTokens.Where(x => x.DoctorId == doctor1.ApplicationUserId && x.Status == "Active").OrderByDescending(x => x.Id).FirstOrDefault();
                         if (repdoctor != null && repdoctor.Os == "Android")
                         {
                             NotifiactionAndroidBookingAppointmentDoctor nn = new NotifiactionAndroidBookingAppointmentDoctor();
@@ -178,7 +178,7 @@ namespace RennoVex.Controllers
         [Route("NorvefenSdkFeedback")]
         public WrapNorvefenSdkFeedback NorvefenSdkFeedback(ParamsFeedback param)
         {
-            abc = new Models.mangemen_norvefenContext();
+            context = new Models.mangemen_norvefenContext();
             SimpleResult wresult = new SimpleResult();
             Models.NorvefenSdkfeedback sdkfeedback = new Models.NorvefenSdkfeedback();
             try
@@ -187,8 +187,8 @@ namespace RennoVex.Controllers
                 sdkfeedback.Feedback = param.feeback;
                 sdkfeedback.Rating = float.Parse(param.rating);
                 sdkfeedback.Dateoffeedback = DateTime.Now;
-                abc.NorvefenSdkfeedbacks.Add(sdkfeedback);
-                abc.SaveChanges();
+                context.NorvefenSdkfeedbacks.Add(sdkfeedback);
+                context.SaveChanges();
 
                 wresult.Message = "Success";
                 wresult.ResponseCode = "0000";
@@ -206,7 +206,7 @@ namespace RennoVex.Controllers
         [Route("DoctorFeedback")]
         public WrapDoctorFeedback DoctorFeedback(ParamsFeedbackDoctor param)
         {
-            abc = new Models.mangemen_norvefenContext();
+            context = new Models.mangemen_norvefenContext();
             SimpleResult wresult = new SimpleResult();
             Models.FeedBack sdkfeedback = new Models.FeedBack();
             try
@@ -215,8 +215,8 @@ namespace RennoVex.Controllers
                 sdkfeedback.FeedbackText = param.Feeback;
                 sdkfeedback.RatingPoints = float.Parse(param.Rating);
                 sdkfeedback.DoctorId = param.DoctorId;
-                abc.FeedBacks.Add(sdkfeedback);
-                abc.SaveChanges();
+                context.FeedBacks.Add(sdkfeedback);
+                context.SaveChanges();
 
                 wresult.Message = "Success";
                 wresult.ResponseCode = "0000";
@@ -234,13 +234,13 @@ namespace RennoVex.Controllers
         [Route("CustomerAppointment")]
         public WrapCustomerAppointment CustomerAppointment(ParamsCustomer param)
         {
-            abc = new Models.mangemen_norvefenContext();
+            context = new Models.mangemen_norvefenContext();
             AppointmentListResult Appointments = new AppointmentListResult();
             Appointments.AppointmentList = new List<AppointmentListdataResult>();
             List<AppointmentListdataResult> Appointments1 = new List<AppointmentListdataResult>();
             AppointmentListdataResult response = new AppointmentListdataResult();
 
-            List<PatientBooking> appcheck = abc.PatientBookings.Where(x => x.PatientId == param.CustomerId && x.Status == "Active").ToList();
+            List<PatientBooking> appcheck = context.PatientBookings.Where(x => x.PatientId == param.CustomerId && x.Status == "Active").ToList();
             if (appcheck.Count > 0)
             {
                 foreach (PatientBooking checkbooking in appcheck)
@@ -262,28 +262,28 @@ namespace RennoVex.Controllers
                         if (localDatetTime.TimeOfDay > old.TimeOfDay)
                         {
                             //SlotisMissed
-                            PatientBooking doctorchange = abc.PatientBookings.Where(x => x.Id == checkbooking.Id).FirstOrDefault();
+                            PatientBooking doctorchange = context.PatientBookings.Where(x => x.Id == checkbooking.Id).FirstOrDefault();
                             doctorchange.Status = "Missed";
-                            abc.SaveChanges();
+                            context.SaveChanges();
                         }
                     }
 
                     else if (a > 0)
                     {
-                        PatientBooking doctorchange = abc.PatientBookings.Where(x => x.Id == checkbooking.Id).FirstOrDefault();
+                        PatientBooking doctorchange = context.PatientBookings.Where(x => x.Id == checkbooking.Id).FirstOrDefault();
                         doctorchange.Status = "Missed";
-                        abc.SaveChanges();
+                        context.SaveChanges();
                     }
                     }
                    else if(systemdate.Year > appdate.Year)
                     {
-                        PatientBooking doctorchange = abc.PatientBookings.Where(x => x.Id == checkbooking.Id).FirstOrDefault();
+                        PatientBooking doctorchange = context.PatientBookings.Where(x => x.Id == checkbooking.Id).FirstOrDefault();
                         doctorchange.Status = "Missed";
-                        abc.SaveChanges();
+                        context.SaveChanges();
                     }
                 }
             }
-            List<PatientBooking> patient_app = abc.PatientBookings.Where(x => x.PatientId == param.CustomerId && x.Status != "Deleted").OrderByDescending(x=>x.AppointmentDate).ToList();
+            List<PatientBooking> patient_app = context.PatientBookings.Where(x => x.PatientId == param.CustomerId && x.Status != "Deleted").OrderByDescending(x=>x.AppointmentDate).ToList();
             if (patient_app.Count > 0)
             {
                 foreach (PatientBooking append in patient_app)
@@ -300,11 +300,11 @@ namespace RennoVex.Controllers
                     var n = (append.BookingDate).Date.ToString();
                     string date2 = n.Split(' ')[0].ToString();
 
-                    DoctorProfile doctor1 = abc.DoctorProfiles.Where(x => x.ApplicationUserId == append.DoctorId).FirstOrDefault();
-                    Models.DoctorSpecialty fetchdepart = abc.DoctorSpecialties.Where(x => x.Id == doctor1.DoctorSpecialtyId).FirstOrDefault();
-                    Models.DoctorQualificationNews fetchinstitute = abc.DoctorQualificationNews.Where(x => x.DoctorProfileId == doctor1.ApplicationUserId).FirstOrDefault();
-                    Models.AspNetUser doctoremail = abc.AspNetUsers.Where(x => x.Id == doctor1.ApplicationUserId).FirstOrDefault();
-                    float avg = abc.FeedBacks.Where(x => x.DoctorId == doctor1.ApplicationUserId).Average(a => (float?)a.RatingPoints) ?? 0;
+                    DoctorProfile doctor1 = context.DoctorProfiles.Where(x => x.ApplicationUserId == append.DoctorId).FirstOrDefault();
+                    Models.DoctorSpecialty fetchdepart = context.DoctorSpecialties.Where(x => x.Id == doctor1.DoctorSpecialtyId).FirstOrDefault();
+                    Models.DoctorQualificationNews fetchinstitute = context.DoctorQualificationNews.Where(x => x.DoctorProfileId == doctor1.ApplicationUserId).FirstOrDefault();
+                    Models.AspNetUser doctoremail = context.AspNetUsers.Where(x => x.Id == doctor1.ApplicationUserId).FirstOrDefault();
+                    float avg = context.FeedBacks.Where(x => x.DoctorId == doctor1.ApplicationUserId).Average(a => (float?)a.RatingPoints) ?? 0;
 
 
                     Appointments.AppointmentList.Add(new AppointmentListdataResult()

@@ -15,15 +15,15 @@ namespace RennoVex.Controllers
         public WrapAppointmentResult BookAppointment(ParamsAppointment param)
         {
 
-            abc = new mangemen_norvefenContext();
+            context = new mangemen_norvefenContext();
             AppointmentResult response = new AppointmentResult();
             DateTime date = Convert.ToDateTime(param.AppointmentDate, System.Globalization.CultureInfo.InvariantCulture);
-            var slot_time = abc.DoctorSlots.Where(x => x.Id == Int32.Parse(param.SlotId)).FirstOrDefault();
-            var doctor_book_deatails = abc.Doctorbookingschedules.Where(x => x.DoctorId == param.DoctorId && x.WeekDay == System.DateTime.Parse(param.AppointmentDate, System.Globalization.CultureInfo.InvariantCulture).DayOfWeek.ToString()).FirstOrDefault();
+            var slot_time = context.DoctorSlots.Where(x => x.Id == Int32.Parse(param.SlotId)).FirstOrDefault();
+            var doctor_book_deatails = context.Doctorbookingschedules.Where(x => x.DoctorId == param.DoctorId && x.WeekDay == System.DateTime.Parse(param.AppointmentDate, System.Globalization.CultureInfo.InvariantCulture).DayOfWeek.ToString()).FirstOrDefault();
             bool booked = false;
             try
             {
-                var time_slot = abc.Doctorbookings.Where(x => x.DoctorId == param.DoctorId && x.Bookingdate.Year == date.Year && x.Bookingdate.Month == date.Month && x.Bookingdate.Day == date.Day).FirstOrDefault();
+                var time_slot = context.Doctorbookings.Where(x => x.DoctorId == param.DoctorId && x.Bookingdate.Year == date.Year && x.Bookingdate.Month == date.Month && x.Bookingdate.Day == date.Day).FirstOrDefault();
 
                 if (time_slot != null)
                 {
@@ -58,15 +58,15 @@ namespace RennoVex.Controllers
                             doctorbooking.DoctorId = param.DoctorId;
                             doctorbooking.Slot1 = slot_time.Time;
                             doctorbooking.Bookingdate = date;
-                            abc.Doctorbookings.Add(doctorbooking);
+                            context.Doctorbookings.Add(doctorbooking);
                         }
 
                         //add appointment to db
-                        abc.PatientBookings.Add(patient_appointment);
-                        abc.SaveChanges();
+                        context.PatientBookings.Add(patient_appointment);
+                        context.SaveChanges();
                         booked = true;
 
-                        var result = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
+                        var result = context.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
                         PatientBooking patient_app = result.LastOrDefault();
 
                         date = patient_app.AppointmentDate;
@@ -81,7 +81,7 @@ namespace RennoVex.Controllers
                         var var69 = date.ToString();
                         var result33 = var69.Split(' ')[0].ToString();
                         response.BookingDate = result33;
-                        var doctor_profile = abc.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
+                        var doctor_profile = context.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
                         response.DoctorName = doctor_profile.FirstName + " " + doctor_profile.LastName;
                         response.AppointmentMedium = patient_app.Appointmentmedium;
                         response.Message = "Success";
@@ -115,14 +115,14 @@ namespace RennoVex.Controllers
                             doctorbooking.DoctorId = param.DoctorId;
                             doctorbooking.Slot2 = slot_time.Time;
                             doctorbooking.Bookingdate = date;
-                            abc.Doctorbookings.Add(doctorbooking);
+                            context.Doctorbookings.Add(doctorbooking);
                         }
 
                         //add appointment to db
-                        abc.PatientBookings.Add(patient_appointment);
-                        abc.SaveChanges();
+                        context.PatientBookings.Add(patient_appointment);
+                        context.SaveChanges();
                         booked = true;
-                        var result = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
+                        var result = context.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
                         PatientBooking patient_app = result.LastOrDefault();
 
                         date = patient_app.AppointmentDate;
@@ -137,7 +137,7 @@ namespace RennoVex.Controllers
                         var var69 = date.ToString();
                         var result33 = var69.Split(' ')[0].ToString();
                         response.BookingDate = result33;
-                        var doctor_profile = abc.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
+                        var doctor_profile = context.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
                         response.DoctorName = doctor_profile.FirstName + " " + doctor_profile.LastName;
                         response.AppointmentMedium = patient_app.Appointmentmedium;
                         response.Message = "Success";
@@ -170,15 +170,15 @@ namespace RennoVex.Controllers
                             doctorbooking.DoctorId = param.DoctorId;
                             doctorbooking.Slot3 = slot_time.Time;
                             doctorbooking.Bookingdate = date;
-                            abc.Doctorbookings.Add(doctorbooking);
+                            context.Doctorbookings.Add(doctorbooking);
                         }
 
                         //add appointment to db
-                        abc.PatientBookings.Add(patient_appointment);
-                        abc.SaveChanges();
+                        context.PatientBookings.Add(patient_appointment);
+                        context.SaveChanges();
                         booked = true;
 
-                        var resultappointments = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
+                        var resultappointments = context.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
                         PatientBooking patient_app = resultappointments.LastOrDefault();
 
                         date = patient_app.AppointmentDate;
@@ -193,7 +193,7 @@ namespace RennoVex.Controllers
                         var var69 = date.ToString();
                         var result33 = var69.Split(' ')[0].ToString();
                         response.BookingDate = result33;
-                        var doctor_profile = abc.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
+                        var doctor_profile = context.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
                         response.DoctorName = doctor_profile.FirstName + " " + doctor_profile.LastName;
                         response.AppointmentMedium = patient_app.Appointmentmedium;
                         response.Message = "Success";
@@ -225,17 +225,17 @@ namespace RennoVex.Controllers
                             doctorbooking.DoctorId = param.DoctorId;
                             doctorbooking.Slot4 = slot_time.Time;
                             doctorbooking.Bookingdate = date;
-                            abc.Doctorbookings.Add(doctorbooking);
+                            context.Doctorbookings.Add(doctorbooking);
                         }
 
                         //add appointment to db
-                        abc.PatientBookings.Add(patient_appointment);
-                        abc.SaveChanges();
+                        context.PatientBookings.Add(patient_appointment);
+                        context.SaveChanges();
                         booked = true;
 
 
 
-                        var result = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
+                        var result = context.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
                         PatientBooking patient_app = result.LastOrDefault();
 
                         date = patient_app.AppointmentDate;
@@ -250,7 +250,7 @@ namespace RennoVex.Controllers
                         var var69 = date.ToString();
                         var result33 = var69.Split(' ')[0].ToString();
                         response.BookingDate = result33;
-                        var doctor_profile = abc.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
+                        var doctor_profile = context.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
                         response.DoctorName = doctor_profile.FirstName + " " + doctor_profile.LastName;
                         response.AppointmentMedium = patient_app.Appointmentmedium;
                         response.Message = "Success";
@@ -283,15 +283,15 @@ namespace RennoVex.Controllers
                             doctorbooking.DoctorId = param.DoctorId;
                             doctorbooking.Slot5 = slot_time.Time;
                             doctorbooking.Bookingdate = date;
-                            abc.Doctorbookings.Add(doctorbooking);
+                            context.Doctorbookings.Add(doctorbooking);
                         }
 
                         //add appointment to db
-                        abc.PatientBookings.Add(patient_appointment);
-                        abc.SaveChanges();
+                        context.PatientBookings.Add(patient_appointment);
+                        context.SaveChanges();
                         booked = true;
 
-                        var result = abc.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
+                        var result = context.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
                         PatientBooking patient_app = result.LastOrDefault();
 
                         date = patient_app.AppointmentDate;
@@ -306,7 +306,7 @@ namespace RennoVex.Controllers
                         var var69 = date.ToString();
                         var result33 = var69.Split(' ')[0].ToString();
                         response.BookingDate = result33;
-                        var doctor_profile = abc.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
+                        var doctor_profile = context.DoctorProfiles.Where(x => x.ApplicationUserId == patient_app.DoctorId).FirstOrDefault();
                         response.DoctorName = doctor_profile.FirstName + " " + doctor_profile.LastName;
                         response.AppointmentMedium = patient_app.Appointmentmedium;
                         response.Message = "Success";

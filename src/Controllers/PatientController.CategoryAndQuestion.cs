@@ -17,7 +17,7 @@ namespace RennoVex.Controllers
         [HttpPost]
         public ResponseContract.WrapCategoryDetailResult CategoryDiseaseDetails(RennoVex.Patient.Params.Paramstrending param)
         {
-            abc = new mangemen_norvefenContext();
+            context = new mangemen_norvefenContext();
             string days = "";
 
             CategoryDetailResult s = new CategoryDetailResult();
@@ -30,7 +30,7 @@ namespace RennoVex.Controllers
 
 
             int.TryParse(param.Id, out int intId);
-            var Trendingexistence = abc.TrendingTopics.Where(x => x.CategoryId == intId).ToList();
+            var Trendingexistence = context.TrendingTopics.Where(x => x.CategoryId == intId).ToList();
             DoctorProfileDataContract1 gg;
             List<CountryName> Countryname2;
             List<CityNames1> cityname;
@@ -58,10 +58,10 @@ namespace RennoVex.Controllers
             }
 
             gg = new DoctorProfileDataContract1();
-            Countryname2 = abc.CountryNames.ToList();
-            cityname = abc.CityNames1s.ToList();
+            Countryname2 = context.CountryNames.ToList();
+            cityname = context.CityNames1s.ToList();
 
-            var AllDoctors = abc.DoctorProfiles.Include(d => d.DoctorSpecialty)
+            var AllDoctors = context.DoctorProfiles.Include(d => d.DoctorSpecialty)
                                                                .Include(x => x.Doctorbookingschedules)
                                                                .Where(x => x.Status == "Approved" && (x.ForPortalStatus == "Approved" || x.ForPortalStatus == "TempApproved") && x.DoctorCategoryId == intId).ToList();
 
@@ -73,10 +73,10 @@ namespace RennoVex.Controllers
                     gg = new DoctorProfileDataContract1();
                     
                     List<DoctorScheduleContract> DoctorSchedule = new List<DoctorScheduleContract>();
-                    float Rating = abc.FeedBacks.Where(x => x.DoctorId == o.ApplicationUserId).Select(a => (float?)a.RatingPoints).Average() ?? 0;
-                    var asaspnetuser = abc.AspNetUsers.Where(a => a.Id == o.ApplicationUserId).FirstOrDefault();
+                    float Rating = context.FeedBacks.Where(x => x.DoctorId == o.ApplicationUserId).Select(a => (float?)a.RatingPoints).Average() ?? 0;
+                    var asaspnetuser = context.AspNetUsers.Where(a => a.Id == o.ApplicationUserId).FirstOrDefault();
                     
-                    var QualificationTypeandInstitute = abc.DoctorQualificationNews.Where(x => x.DoctorProfileId == o.ApplicationUserId).FirstOrDefault();
+                    var QualificationTypeandInstitute = context.DoctorQualificationNews.Where(x => x.DoctorProfileId == o.ApplicationUserId).FirstOrDefault();
 
                     string emailid = "";
                     float AverageRating = 0;
@@ -122,9 +122,9 @@ namespace RennoVex.Controllers
                     s.Message = "Success";
                     s.ResponseCode = "0000";
 
-                    List<Doctorbookingschedule> doctorbookingschedule = abc.Doctorbookingschedules.Where(x => x.DoctorId == o.ApplicationUserId && x.SlotTime != null).ToList();
+                    List<Doctorbookingschedule> doctorbookingschedule = context.Doctorbookingschedules.Where(x => x.DoctorId == o.ApplicationUserId && x.SlotTime != null).ToList();
                     days = "";
-                    List<DoctorSlot> Allslottings = abc.DoctorSlots.ToList();
+                    List<DoctorSlot> Allslottings = context.DoctorSlots.ToList();
                     // A row whose time no DoctorSlot has can't be given a slot id, so it is left out.
                     doctorbookingschedule = doctorbookingschedule.Where(x => Allslottings.Any(t => t.Time == x.SlotTime.Remove(5, 3))).ToList();
 
@@ -261,7 +261,7 @@ namespace RennoVex.Controllers
         [HttpPost]
         public ResponseContract.WrapSubmitQuestionResult SubmitQuestion(RennoVex.Patient.Params.Paramssubmitquestion param)
         {
-            abc = new mangemen_norvefenContext();
+            context = new mangemen_norvefenContext();
             SubmitQuestionResult s = new SubmitQuestionResult();
 
             try
@@ -269,7 +269,7 @@ namespace RennoVex.Controllers
 
             
             string val = param.Disease;
-            List<DiseaseList> diseas = abc.DiseaseLists.ToList();
+            List<DiseaseList> diseas = context.DiseaseLists.ToList();
             string[] submissionsDisease = val.Split(',');
 
             string diseasell = "";
@@ -285,7 +285,7 @@ namespace RennoVex.Controllers
             }
             string val1 = param.Allergy;
 
-            List<AllergiesList> Allergy = abc.AllergiesLists.ToList();
+            List<AllergiesList> Allergy = context.AllergiesLists.ToList();
             string[] submissionsAllergy = val1.Split(',');
             string Allergyy = "";
 
@@ -301,7 +301,7 @@ namespace RennoVex.Controllers
 
             string val2 = param.Medicine;
 
-            List<MedicineName> Medicine = abc.MedicineNames.ToList();
+            List<MedicineName> Medicine = context.MedicineNames.ToList();
             string[] submissionsMedicine = val2.Split(',');
             string Medicinee = "";
 
@@ -326,8 +326,8 @@ namespace RennoVex.Controllers
             patientQuestion.QuestionDate = System.DateTime.Now;
             patientQuestion.AnswerDate = System.DateTime.Now;
 
-            abc.PatientQuestions.Add(patientQuestion);
-            abc.SaveChanges();
+            context.PatientQuestions.Add(patientQuestion);
+            context.SaveChanges();
             s.ResponseCode = "0000";
             s.Message = "Success";
 

@@ -22,12 +22,12 @@ namespace RennoVex.Controllers
         [Route("CustomerQuestion")]
         public ResponseContract.WrapCustomerQuestion CustomerQuestion(ParamsCustomer param)
         {
-            this.abc = new mangemen_norvefenContext();
+            this.context = new mangemen_norvefenContext();
             var list = new ResponseContract.QuestionListResult();
             list.QuestionList = new List<QuestionListDataResult>();
             var QuestionLists=new List<QuestionListDataResult>();
             var Qresult = new QuestionListDataResult();
-            var PatientQuestions = abc.PatientQuestions.Where(x => x.PatientId == param.CustomerId).ToList();
+            var PatientQuestions = context.PatientQuestions.Where(x => x.PatientId == param.CustomerId).ToList();
             if (PatientQuestions.Count > 0)
             {
                 foreach (var item in PatientQuestions)
@@ -36,8 +36,8 @@ namespace RennoVex.Controllers
                     if (item.Status == "Answered")
                     {
                         var StrADate = item.AnswerDate.Date.ToString().Split(' ')[0];
-                        var doctor = abc.DoctorProfiles.Where(x => x.ApplicationUserId == item.Doctorid).FirstOrDefault();
-                        var doctorq = abc.DoctorQualifications.Where(x => x.DoctorProfileId == doctor.ApplicationUserId).FirstOrDefault();
+                        var doctor = context.DoctorProfiles.Where(x => x.ApplicationUserId == item.Doctorid).FirstOrDefault();
+                        var doctorq = context.DoctorQualifications.Where(x => x.DoctorProfileId == doctor.ApplicationUserId).FirstOrDefault();
 
                         list.QuestionList.Add(new ResponseContract.QuestionListDataResult
                         { id = item.Id.ToString(), Question = item.Question, Answer = item.Answer, AnswerDate = StrADate,
@@ -70,15 +70,15 @@ namespace RennoVex.Controllers
             var result = new ResponseContract.ConsultationResult();
             result.ConusltationList = new List<ConsultationDataContract1>();
             var ConsultationLists = new List<ConsultationDataContract1>();
-            this.abc = new mangemen_norvefenContext();
-            var ConsultedPatients = abc.Consultations.Include(x => x.Doctor).Where(x => x.PatientId == param.CustomerId).OrderByDescending(x => x.Id).ToList();
+            this.context = new mangemen_norvefenContext();
+            var ConsultedPatients = context.Consultations.Include(x => x.Doctor).Where(x => x.PatientId == param.CustomerId).OrderByDescending(x => x.Id).ToList();
             if (ConsultedPatients.Count > 0)
             {
                 foreach (RennoVex.Models.Consultation item3 in ConsultedPatients)
                 {
                     var result1 = new ResponseContract.ConsultationDataContract1();
                     var details = new List<ConsultationPrescribeDetails1>();
-                    var prescribe1 = abc.PrescribeDetials.Include(x => x.MedicineName).Where(x => x.ConsultationId == item3.Id).ToList();
+                    var prescribe1 = context.PrescribeDetials.Include(x => x.MedicineName).Where(x => x.ConsultationId == item3.Id).ToList();
                     if (prescribe1.Count > 0)
                     {
 
@@ -153,15 +153,15 @@ namespace RennoVex.Controllers
             var result = new ResponseContract.ConsultationResult();
             result.ConusltationList = new List<ConsultationDataContract1>();
             var ConsultationLists = new List<ConsultationDataContract1>();
-            this.abc = new mangemen_norvefenContext();
-            var ConsultedPatients = abc.Consultations.Include(x => x.Doctor).Where(x => x.PatientId == param.CustomerId && x.ConsultationDate.Date >= dateFrom.Date && x.ConsultationDate.Date <= dateTo.Date).ToList();
+            this.context = new mangemen_norvefenContext();
+            var ConsultedPatients = context.Consultations.Include(x => x.Doctor).Where(x => x.PatientId == param.CustomerId && x.ConsultationDate.Date >= dateFrom.Date && x.ConsultationDate.Date <= dateTo.Date).ToList();
             if (ConsultedPatients.Count > 0)
             {
                 foreach (RennoVex.Models.Consultation item3 in ConsultedPatients)
                 {
                     var result1 = new ResponseContract.ConsultationDataContract1();
                     var details = new List<ConsultationPrescribeDetails1>();
-                    var prescribe1 = abc.PrescribeDetials.Include(x => x.MedicineName).Where(x => x.ConsultationId == item3.Id).ToList();
+                    var prescribe1 = context.PrescribeDetials.Include(x => x.MedicineName).Where(x => x.ConsultationId == item3.Id).ToList();
                     if (prescribe1.Count > 0)
                     {
 
@@ -215,7 +215,7 @@ namespace RennoVex.Controllers
             RennoVex.Patient.PatientProfileAppContract patient = new RennoVex.Patient.PatientProfileAppContract();
             var result = new CustomerDataResult();
             result.CustomerData = patient;
-            this.abc = new mangemen_norvefenContext();
+            this.context = new mangemen_norvefenContext();
             var email = "";
             if (param.Corporate == "LORDEVIA")
             {
@@ -225,7 +225,7 @@ namespace RennoVex.Controllers
             {
                 email = param.CustomerMobilenumber + "@clinic.example";
             }
-            var logininfo = abc.AspNetUsers.Where(x => x.Email == email).FirstOrDefault();
+            var logininfo = context.AspNetUsers.Where(x => x.Email == email).FirstOrDefault();
            
            
             if (logininfo == null)
@@ -236,7 +236,7 @@ namespace RennoVex.Controllers
             }
             else
             {
-                var patient1 = abc.PatientProfiles.Where(x => x.ApplicationUserId == logininfo.Id).FirstOrDefault();
+                var patient1 = context.PatientProfiles.Where(x => x.ApplicationUserId == logininfo.Id).FirstOrDefault();
                 if (patient1 != null)
                 {
                     patient.ApplicationUserId = patient1.ApplicationUserId;
@@ -253,14 +253,14 @@ namespace RennoVex.Controllers
                     patient.Freecall = patient1.Freecall.ToString();
                     patient.Email = email;
                    
-                        var diseaseInfo = abc.PatientDiseases.Where(x => x.PatientProfileId == logininfo.Id);
+                        var diseaseInfo = context.PatientDiseases.Where(x => x.PatientProfileId == logininfo.Id);
                     foreach (var item in diseaseInfo)
                     {
-                        var disease= abc.DiseaseLists.Where(x => x.Id == item.DiseaseListid).FirstOrDefault();
+                        var disease= context.DiseaseLists.Where(x => x.Id == item.DiseaseListid).FirstOrDefault();
                         patient.Disease = patient.Disease + disease.Disease+",";
                     }
                     
-                    var package = abc.WeeklySubscriptions.Where(x => x.PatientProfileId == patient1.ApplicationUserId && x.InsuranceProduct.Packagetype != "Portal").OrderByDescending(x => x.ExpiryDate).FirstOrDefault();
+                    var package = context.WeeklySubscriptions.Where(x => x.PatientProfileId == patient1.ApplicationUserId && x.InsuranceProduct.Packagetype != "Portal").OrderByDescending(x => x.ExpiryDate).FirstOrDefault();
 
                         patient.MobileNumber = patient1.MobileNumber;
                    
@@ -268,7 +268,7 @@ namespace RennoVex.Controllers
                     {
                         patient.VideoCalls = package.VideoCalls.ToString();
                         patient.VoiceCalls = package.VoiceCalls.ToString();
-                        var pkg = abc.InsuranceProducts.Where(x => x.Id == package.InsuranceProductId).FirstOrDefault();
+                        var pkg = context.InsuranceProducts.Where(x => x.Id == package.InsuranceProductId).FirstOrDefault();
                         patient.PackageSubscribed = pkg.Description;
                         patient.PackageDateFrom = package.ActiveDate.ToString();
                         patient.PackageDateTo = package.ExpiryDate.ToString();
@@ -308,11 +308,11 @@ namespace RennoVex.Controllers
         [Route("updatefreecall")]
         public ResponseContract.Wrapupdatefreecall updatefreecall(ParamsCustomer param)
         {
-            this.abc = new mangemen_norvefenContext();
+            this.context = new mangemen_norvefenContext();
             var result = new ResponseContract.SimpleResult();
             try
             {
-                var patient = abc.PatientProfiles.Where(x => x.ApplicationUserId == param.CustomerId).FirstOrDefault();
+                var patient = context.PatientProfiles.Where(x => x.ApplicationUserId == param.CustomerId).FirstOrDefault();
 
                 int count = patient.Freecall;
                 count = count - 1;
@@ -321,7 +321,7 @@ namespace RennoVex.Controllers
                     throw new InvalidOperationException("No free calls left");
                 }
                 patient.Freecall = count;
-                abc.SaveChanges();
+                context.SaveChanges();
                 result.Message = "Success";
                 result.ResponseCode = "0000";
             }
@@ -340,7 +340,7 @@ namespace RennoVex.Controllers
         [Route("SendNotifications")]
         public ResponseContract.WrapSendNotifications SendNotifications(ParamsNotification param)
         {
-            this.abc = new mangemen_norvefenContext();
+            this.context = new mangemen_norvefenContext();
             var result = new ResponseContract.SimpleResult();
             var notification = new Notification();
             SOSMOdelReturn shareData2 = new SOSMOdelReturn();
@@ -375,7 +375,7 @@ namespace RennoVex.Controllers
         public WrapForgotPassword ForgotPassword(ParamsForgot param)
         {
             WrapForgotPassword wrap = new WrapForgotPassword();
-            this.abc = new mangemen_norvefenContext();
+            this.context = new mangemen_norvefenContext();
             SimpleResult simpleResult = new SimpleResult();
             string first = param.Email;
             if (first.StartsWith("+92"))
@@ -384,7 +384,7 @@ namespace RennoVex.Controllers
                 first = first.Insert(0, "0");
                 param.Email = first;
             }
-            var logininfo = abc.AspNetUsers.Where(x => x.Email == @param.Email).FirstOrDefault();
+            var logininfo = context.AspNetUsers.Where(x => x.Email == @param.Email).FirstOrDefault();
             if (logininfo != null)
             {
                 Microsoft.AspNet.Identity.PasswordHasher passwordHash = new Microsoft.AspNet.Identity.PasswordHasher();
@@ -415,8 +415,8 @@ namespace RennoVex.Controllers
         {
             var result = new ResponseContract.SimpleResult();
             
-            this.abc = new mangemen_norvefenContext();
-            var DeviceToken = abc.DeviceTokens.Where(x => x.PatientId == param.UserID && x.DeviceTokenColumn == param.DeviceToken).FirstOrDefault();
+            this.context = new mangemen_norvefenContext();
+            var DeviceToken = context.DeviceTokens.Where(x => x.PatientId == param.UserID && x.DeviceTokenColumn == param.DeviceToken).FirstOrDefault();
            
           
                 if (DeviceToken != null)
@@ -424,7 +424,7 @@ namespace RennoVex.Controllers
                 try
                 {
                     DeviceToken.Status = "LoggedOut";
-                    abc.SaveChanges();
+                    context.SaveChanges();
                    
                     result.Message = "Success";
                     result.ResponseCode = "0000";
@@ -451,7 +451,7 @@ namespace RennoVex.Controllers
         public ResponseContract.WrapCheckPatient CheckPatient(ParamEmail param)
         {
             var result = new ResponseContract.SimpleResult();
-            this.abc = new mangemen_norvefenContext();
+            this.context = new mangemen_norvefenContext();
             string first = param.Email;
             if (first.StartsWith("+92"))
             {
@@ -461,7 +461,7 @@ namespace RennoVex.Controllers
                 param.Email = first;
 
             }
-            var logininfo = abc.AspNetUsers.Where(x => x.Email == first).FirstOrDefault();
+            var logininfo = context.AspNetUsers.Where(x => x.Email == first).FirstOrDefault();
             if (logininfo != null)
             {
                 result.Message = "Success";

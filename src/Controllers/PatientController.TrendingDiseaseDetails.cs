@@ -17,7 +17,7 @@ namespace RennoVex.Controllers
         {
             // A fresh context is created on every request and stored in the field; Dispose releases
             // it when the request ends.
-            abc = new mangemen_norvefenContext();
+            context = new mangemen_norvefenContext();
             string slots = "";
             ResponseContract.TrendingDetailResult response = new ResponseContract.TrendingDetailResult();
             response.TrendingDoctorprofiles = new List<ResponseContract.DoctorProfileDataContract1>();
@@ -28,7 +28,7 @@ namespace RennoVex.Controllers
             // A non-numeric or null Id leaves id at 0, which matches no topic.
             int.TryParse(param.Id, out int id);
 
-            TrendingTopic trendingDisease = abc.TrendingTopics.Where(x => x.Id == id).FirstOrDefault();
+            TrendingTopic trendingDisease = context.TrendingTopics.Where(x => x.Id == id).FirstOrDefault();
 
             if (trendingDisease != null)
             {
@@ -41,9 +41,9 @@ namespace RennoVex.Controllers
 
                 // Countries and cities are loaded in full once, so each doctor's lookup runs in
                 // memory rather than as its own query.
-                var countryname = abc.CountryNames.ToList();
-                var cityname = abc.CityNames1s.ToList();
-                List<DoctorProfile> docprofiles = abc.DoctorProfiles.Include(d => d.DoctorSpecialty)
+                var countryname = context.CountryNames.ToList();
+                var cityname = context.CityNames1s.ToList();
+                List<DoctorProfile> docprofiles = context.DoctorProfiles.Include(d => d.DoctorSpecialty)
                                                                  .Include(x => x.Doctorbookingschedules)
                                                                  .Where(x => x.Status == "Approved" &&
                                                                             (x.ForPortalStatus == "Approved" || x.ForPortalStatus == "TempApproved") &&
@@ -58,9 +58,9 @@ namespace RennoVex.Controllers
 
                         // A doctor with no feedback gets null from the nullable average, and that
                         // null becomes 0.
-                        var avgRating = abc.FeedBacks.Where(x => x.DoctorId == dp.ApplicationUserId).Select(a => (float?)a.RatingPoints).Average() ?? 0;
-                        var login = abc.AspNetUsers.Where(a => a.Id == dp.ApplicationUserId).FirstOrDefault();
-                        var qualification = abc.DoctorQualificationNews.Where(x => x.DoctorProfileId == dp.ApplicationUserId).FirstOrDefault();
+                        var avgRating = context.FeedBacks.Where(x => x.DoctorId == dp.ApplicationUserId).Select(a => (float?)a.RatingPoints).Average() ?? 0;
+                        var login = context.AspNetUsers.Where(a => a.Id == dp.ApplicationUserId).FirstOrDefault();
+                        var qualification = context.DoctorQualificationNews.Where(x => x.DoctorProfileId == dp.ApplicationUserId).FirstOrDefault();
 
                         string email = "";
                         float doctorAvgAvailablity;
@@ -112,12 +112,12 @@ namespace RennoVex.Controllers
                         // doctor is still added to the response, with an empty slot list.
                         if (dp.ForPortalStatus != "TempApproved")
                         {
-                            var list = abc.Doctorbookingschedules
+                            var list = context.Doctorbookingschedules
                                 .Where(x => x.DoctorId == dp.ApplicationUserId && x.SlotTime != null).ToList();
                             slots = "";
                             // Every DoctorSlot is loaded once for each approved doctor, and slot
                             // times are matched against this list in memory.
-                            List<DoctorSlot> slot = abc.DoctorSlots.ToList();
+                            List<DoctorSlot> slot = context.DoctorSlots.ToList();
                             // A row whose time no DoctorSlot has can't be given a slot id, so it
                             // is left out.
                             list = list.Where(x => slot.Any(t => t.Time == x.SlotTime.Remove(5, 3))).ToList();

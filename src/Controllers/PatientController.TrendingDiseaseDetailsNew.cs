@@ -24,7 +24,7 @@ namespace RennoVex.Controllers
         [Route("TrendingDiseaseDetailsNew")]
         public WrapTrendingDetailListResult TrendingDiseaseDetailsNew(Paramstrending param)
         {
-            abc = new mangemen_norvefenContext();//your db context class
+            context = new mangemen_norvefenContext();
             string Slot = "";
 
             TrendingDetailListResult bookDoctorResult = new TrendingDetailListResult();
@@ -38,12 +38,12 @@ namespace RennoVex.Controllers
             int.TryParse(param.Id, out int ID);
 
             
-            var content = abc.TrendingTopics//your db context class
+            var content = context.TrendingTopics
                 .Where(x => x.Id == ID)
                 .FirstOrDefault();
             // Details are fetched by topic id before the topic itself is checked. If the topic
             // does not exist, they are simply not used.
-            List<TrendingTopicDetail> trenddiseasedetail = abc.TrendingTopicDetails.Where(x => x.TrendingTopicId == ID).ToList();
+            List<TrendingTopicDetail> trenddiseasedetail = context.TrendingTopicDetails.Where(x => x.TrendingTopicId == ID).ToList();
             if (content != null)
             {
                 // A topic with no detail rows still goes on to the doctor lookup, and
@@ -67,14 +67,14 @@ namespace RennoVex.Controllers
 
                 // Countries and cities are loaded once, before the doctor loop, so each doctor's
                 // Country and City names are matched in memory instead of by a query per doctor.
-                List<CountryName> conutrylist = abc.CountryNames.ToList();
-                List<CityNames1> citylist = abc.CityNames1s.ToList();
+                List<CountryName> conutrylist = context.CountryNames.ToList();
+                List<CityNames1> citylist = context.CityNames1s.ToList();
 
 
                 // Only doctors whose Status is "Approved", whose ForPortalStatus is "Approved" or
                 // "TempApproved", and whose specialty matches the topic's
                 // TrendingDoctorSpecialtyId are returned.
-                var doctors = abc.DoctorProfiles
+                var doctors = context.DoctorProfiles
                                  .Include(d => d.DoctorSpecialty)
                                  .Include(x => x.Doctorbookingschedules)
                                  .Where(x => x.Status == "Approved" && (x.ForPortalStatus == "Approved" || x.ForPortalStatus == "TempApproved" )  && x.DoctorSpecialtyId == content.TrendingDoctorSpecialtyId).ToList();
@@ -88,12 +88,12 @@ namespace RennoVex.Controllers
                         // The average is taken over nullable floats so that a doctor with no
                         // feedback gets null instead of an exception, and that null becomes 0.
                         // Ratings 4 and 5 give 4.5, which is sent as "4.5".
-                        float Rate = abc.FeedBacks.Where(x => x.DoctorId == Doctor.ApplicationUserId).Average(a => (float?)a.RatingPoints) ?? 0;
-                        var UserDetail = abc.AspNetUsers.Where(a => a.Id == Doctor.ApplicationUserId).FirstOrDefault();
+                        float Rate = context.FeedBacks.Where(x => x.DoctorId == Doctor.ApplicationUserId).Average(a => (float?)a.RatingPoints) ?? 0;
+                        var UserDetail = context.AspNetUsers.Where(a => a.Id == Doctor.ApplicationUserId).FirstOrDefault();
 
                         // The first qualification row for the doctor supplies both Education and
                         // EducationInstitute; both stay null when there is none.
-                        var QualificationDetail = abc.DoctorQualificationNews.Where(x => x.DoctorProfileId == Doctor.ApplicationUserId).FirstOrDefault();
+                        var QualificationDetail = context.DoctorQualificationNews.Where(x => x.DoctorProfileId == Doctor.ApplicationUserId).FirstOrDefault();
 
                         string Email = "";
                         float AvgRate = 0;
@@ -156,11 +156,11 @@ namespace RennoVex.Controllers
 
                             // Schedule rows with a null SlotTime are excluded here, so the Remove
                             // calls below always get a string.
-                            List<Doctorbookingschedule> schedulelist = abc.Doctorbookingschedules.Where(x => x.DoctorId == Doctor.ApplicationUserId && x.SlotTime != null).ToList();
+                            List<Doctorbookingschedule> schedulelist = context.Doctorbookingschedules.Where(x => x.DoctorId == Doctor.ApplicationUserId && x.SlotTime != null).ToList();
                             Slot = "";
                             // The full slot table is loaded once per approved doctor and searched
                             // in memory for each schedule row.
-                            List<DoctorSlot> slotlist = abc.DoctorSlots.ToList();
+                            List<DoctorSlot> slotlist = context.DoctorSlots.ToList();
                             // A row whose time no DoctorSlot has can't be given a slot id, so it
                             // is left out.
                             schedulelist = schedulelist.Where(x => slotlist.Any(t => t.Time == x.SlotTime.Remove(5, 3))).ToList();

@@ -22,7 +22,7 @@ namespace RennoVex.Controllers
         /// at its start, so no tracked entities carry over between requests. Dispose releases it
         /// when the request ends.
         /// </summary>
-        mangemen_norvefenContext abc;
+        mangemen_norvefenContext context;
 
         /// <summary>
         /// Signs a patient in by email or mobile number. On success it registers the device,
@@ -40,7 +40,7 @@ namespace RennoVex.Controllers
             RennoVex.Patient.PatientProfileDataContract1 patientprofiledatacontract = new RennoVex.Patient.PatientProfileDataContract1();
             LoginDataContract1 logindatacontract = new LoginDataContract1();
             logindatacontract.CustomerProfile = patientprofiledatacontract;
-            abc = new mangemen_norvefenContext();
+            context = new mangemen_norvefenContext();
             var emaileurdu = param.Email;
             // Phone logins are turned into the local form held in the Email column. The first
             // three characters are replaced with a single "0", so "+923001234567" becomes
@@ -59,7 +59,7 @@ namespace RennoVex.Controllers
 
             // Mobile numbers and emails share the Email column, so this one lookup serves both
             // sign-in forms.
-            AspNetUser res = abc.AspNetUsers.Where(x => x.Email == param.Email).FirstOrDefault();
+            AspNetUser res = context.AspNetUsers.Where(x => x.Email == param.Email).FirstOrDefault();
             if (res == null)
             {
                 logindatacontract.ResponseCode = "0001";
@@ -74,7 +74,7 @@ namespace RennoVex.Controllers
                 {
                     // The profile is keyed by the identity user's Id. The same Id is used for
                     // conditions, device tokens and subscriptions below.
-                    PatientProfile pp = abc.PatientProfiles.Where(x => x.ApplicationUserId == res.Id).FirstOrDefault();
+                    PatientProfile pp = context.PatientProfiles.Where(x => x.ApplicationUserId == res.Id).FirstOrDefault();
                     if (pp != null)
                     {
                         // This change is made on an entity the context is tracking. The
@@ -102,7 +102,7 @@ namespace RennoVex.Controllers
                         patientprofiledatacontract.MartialStatusandFamily = pp.MartialStatus;
                         // Include loads each condition's name with the link rows, so the loop does
                         // not fetch each name on its own.
-                        var pd = abc.PatientDiseases.Include(r => r.DiseaseList).Where(x => x.PatientProfileId == res.Id);
+                        var pd = context.PatientDiseases.Include(r => r.DiseaseList).Where(x => x.PatientProfileId == res.Id);
                         foreach (var p in pd)
                         {
                             patientprofiledatacontract.Disease = patientprofiledatacontract.Disease + p.DiseaseList.Disease + ",";
@@ -119,10 +119,10 @@ namespace RennoVex.Controllers
                         token.Status = "Active";
                         token.DeviceName = param.DeviceName;
 
-                        abc.DeviceTokens.Add(token);
+                        context.DeviceTokens.Add(token);
                         // The token is saved before the subscription check. A failure later in
                         // this method does not undo the device registration.
-                        abc.SaveChanges();
+                        context.SaveChanges();
 
 
                         //check For Active Package
@@ -133,7 +133,7 @@ namespace RennoVex.Controllers
 
                         // Portal packages are left out, so only app-side subscriptions decide the
                         // package status shown here.
-                        var Subscriptions = (from c in abc.WeeklySubscriptions where c.PatientProfileId == pp.ApplicationUserId && c.InsuranceProduct.Packagetype != "Portal" orderby c.ExpiryDate select c).ToList();
+                        var Subscriptions = (from c in context.WeeklySubscriptions where c.PatientProfileId == pp.ApplicationUserId && c.InsuranceProduct.Packagetype != "Portal" orderby c.ExpiryDate select c).ToList();
                         patientprofiledatacontract.MobileNumber = pp.MobileNumber;
                         if (Subscriptions.Count > 0)
                         {
@@ -162,7 +162,7 @@ namespace RennoVex.Controllers
 
                                         // The product is fetched again by id to read its
                                         // description, limits and price.
-                                        InsuranceProduct insuranceProduct = abc.InsuranceProducts.Where(x => x.Id == package.InsuranceProductId).FirstOrDefault();
+                                        InsuranceProduct insuranceProduct = context.InsuranceProducts.Where(x => x.Id == package.InsuranceProductId).FirstOrDefault();
                                         patientprofiledatacontract.PackageSubscribed = insuranceProduct.Description;
                                         // Dates use the server's current culture format.
                                         patientprofiledatacontract.PackageDateFrom = package.ActiveDate.ToString();
@@ -275,12 +275,12 @@ namespace RennoVex.Controllers
                 // section always sets one or the other, so the final code reflects only whether
                 // payment banks exist. For example, no countries but some banks still ends with
                 // "0000". Sections with no rows return empty lists, not null.
-                abc = new mangemen_norvefenContext();
+                context = new mangemen_norvefenContext();
                 getDetails.CountryDetails = new List<CountryDetailsContract>();
                 List<CityContract> CityNamesList = new List<CityContract>();
                 // Cities are loaded with their countries in one query, and each country is
                 // returned with its own city list.
-                var CountryList = abc.CountryNames.Include(c => c.CityNames1s).ToList();
+                var CountryList = context.CountryNames.Include(c => c.CityNames1s).ToList();
                 if (CountryList.Count > 0)
                 {
                     foreach (var Country in CountryList)
@@ -309,7 +309,7 @@ namespace RennoVex.Controllers
 
                 getDetails.DiseaseDetails = new List<DiseaseContract>();
                 List<DiseaseContract> DiseaseList = new List<DiseaseContract>();
-                var DList = abc.DiseaseLists.ToList();
+                var DList = context.DiseaseLists.ToList();
                 if (DList.Count > 0)
                 {
                     foreach (var Disease in DList)
@@ -332,7 +332,7 @@ namespace RennoVex.Controllers
 
                 getDetails.AllergyDetails = new List<AllergyContract>();
                 List<AllergyContract> AllergyList = new List<AllergyContract>();
-                List<AllergiesList> AList = abc.AllergiesLists.ToList();
+                List<AllergiesList> AList = context.AllergiesLists.ToList();
                 if (AList.Count > 0)
                 {
                     foreach (var allergies in AList)
@@ -355,7 +355,7 @@ namespace RennoVex.Controllers
                 getDetails.TrendDiseaseDetails = new List<TrendDiseaseContract>();
                 List<TrendDiseaseContract> trendDiseaseList = new List<TrendDiseaseContract>();
                 // Only active rows of type "TrendingTopic" are returned, newest first by Id.
-                List<TrendingTopic> trendDList = abc.TrendingTopics.Where(x => x.Status == "Active" && x.Type == "TrendingTopic").OrderByDescending(x => x.Id).ToList();
+                List<TrendingTopic> trendDList = context.TrendingTopics.Where(x => x.Status == "Active" && x.Type == "TrendingTopic").OrderByDescending(x => x.Id).ToList();
                 if (trendDList.Count > 0)
                 {
                     foreach (var trendDisease in trendDList)
@@ -378,7 +378,7 @@ namespace RennoVex.Controllers
                 //Category
                 getDetails.CategoryDetails = new List<DiseaseCategoryContract>();
                 List<DiseaseCategoryContract> CategoryDList = new List<DiseaseCategoryContract>();
-                List<DeiseaseCategory> CatList = abc.DeiseaseCategories.ToList();
+                List<DeiseaseCategory> CatList = context.DeiseaseCategories.ToList();
                 if (CatList.Count > 0)
                 {
                     foreach (var Category in CatList)
@@ -401,7 +401,7 @@ namespace RennoVex.Controllers
 
                 getDetails.MediceneDetails = new List<MedicineContract>();
                 List<MedicineContract> MedicineDetailsLists = new List<MedicineContract>();
-                List<MedicineName> MList = abc.MedicineNames.ToList();
+                List<MedicineName> MList = context.MedicineNames.ToList();
                 if (MList.Count > 0)
                 {
                     foreach (var Medicine in MList)
@@ -422,7 +422,7 @@ namespace RennoVex.Controllers
 
                 getDetails.CompanyCode = new List<CompanycodeContract>();
                 List<CompanycodeContract> getCompanycodeList = new List<CompanycodeContract>();
-                List<CompanyCode> CCList = abc.CompanyCodes.ToList();
+                List<CompanyCode> CCList = context.CompanyCodes.ToList();
                 if (CCList.Count > 0)
                 {
                     foreach (var CompanyCode in CCList)
@@ -446,7 +446,7 @@ namespace RennoVex.Controllers
 
                 getDetails.DoctorSlots = new List<DoctorSlotContract>();
                 List<DoctorSlotContract> getDoctorSlot = new List<DoctorSlotContract>();
-                List<DoctorSlot> DoctorSlotsList = abc.DoctorSlots.ToList();
+                List<DoctorSlot> DoctorSlotsList = context.DoctorSlots.ToList();
                 if (DoctorSlotsList.Count > 0)
                 {
                     foreach (var DoctorSlot in DoctorSlotsList)
@@ -470,7 +470,7 @@ namespace RennoVex.Controllers
                 List<ProductContract> ProductDetails = new List<ProductContract>();
                 // Only "Digital" products are offered here. Portal products are excluded, as in
                 // the subscription check at login.
-                List<InsuranceProduct> insuranceProducts = abc.InsuranceProducts.Where(x => x.Packagetype == "Digital").ToList();
+                List<InsuranceProduct> insuranceProducts = context.InsuranceProducts.Where(x => x.Packagetype == "Digital").ToList();
                 if (insuranceProducts.Count > 0)
                 {
                     foreach (var pr in insuranceProducts)
@@ -514,7 +514,7 @@ namespace RennoVex.Controllers
 
                 getDetails.PaymentDetails = new List<BankDetailsContract>();
                 List<BankDetailsContract> bankDetailsContracts = new List<BankDetailsContract>();
-                List<PaymentBankDetail> paymentBankDetails = abc.PaymentBankDetails.ToList();
+                List<PaymentBankDetail> paymentBankDetails = context.PaymentBankDetails.ToList();
                 if (paymentBankDetails.Count > 0)
                 {
                     foreach (var pb in paymentBankDetails)
@@ -562,7 +562,7 @@ namespace RennoVex.Controllers
 
         {
             WrapDoctorlist wraperList = new WrapDoctorlist();
-            abc = new mangemen_norvefenContext();
+            context = new mangemen_norvefenContext();
             DoctorListResult doctorwrap = new DoctorListResult();
             doctorwrap.Doctorprofiles = new List<DoctorProfileDataContract1>();
 
@@ -572,18 +572,18 @@ namespace RennoVex.Controllers
 
 
                 // Specialty is included because its description is read for every doctor.
-                var doctorProfiles = abc.DoctorProfiles.Include(d => d.DoctorSpecialty).Where(x=>x.Status== "Approved" && (x.ForPortalStatus == "Approved" || x.ForPortalStatus == "TempApproved")).ToList();
+                var doctorProfiles = context.DoctorProfiles.Include(d => d.DoctorSpecialty).Where(x=>x.Status== "Approved" && (x.ForPortalStatus == "Approved" || x.ForPortalStatus == "TempApproved")).ToList();
                 if (doctorProfiles.Count > 0)
                 {
                     foreach (var doc in doctorProfiles)
                     {
                         // Three extra queries run per doctor, so the cost grows with the number of
                         // approved doctors.
-                        var rate = abc.FeedBacks.Where(x => x.DoctorId == doc.ApplicationUserId).Average(a => (float?)a.RatingPoints) ?? 0;
-                        var aspUser = abc.AspNetUsers.Where(a => a.Id == doc.ApplicationUserId).FirstOrDefault();
+                        var rate = context.FeedBacks.Where(x => x.DoctorId == doc.ApplicationUserId).Average(a => (float?)a.RatingPoints) ?? 0;
+                        var aspUser = context.AspNetUsers.Where(a => a.Id == doc.ApplicationUserId).FirstOrDefault();
                         // Only the first qualification row is used for Education and
                         // EducationInstitute; both stay null when the doctor has none.
-                        var doctorQualification = abc.DoctorQualificationNews.Where(x => x.DoctorProfileId == doc.ApplicationUserId).FirstOrDefault();
+                        var doctorQualification = context.DoctorQualificationNews.Where(x => x.DoctorProfileId == doc.ApplicationUserId).FirstOrDefault();
                         // Email stays empty when no identity user matches the doctor.
                         string email = "";
                         Single rateTo = 0;
@@ -672,7 +672,7 @@ namespace RennoVex.Controllers
         /// </summary>
         public void Dispose()
         {
-            abc?.Dispose();
+            context?.Dispose();
         }
 
     }
