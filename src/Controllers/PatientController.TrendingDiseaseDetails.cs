@@ -22,7 +22,6 @@ namespace RennoVex.Controllers
             ResponseContract.TrendingDetailResult response = new ResponseContract.TrendingDetailResult();
             response.TrendingDoctorprofiles = new List<ResponseContract.DoctorProfileDataContract1>();
 
-            List<ResponseContract.DoctorProfileDataContract1> doctorProfiles = new List<ResponseContract.DoctorProfileDataContract1>();
             ResponseContract.TrendDiseaseDetailsContract trendDiseaseDetailsContract = new ResponseContract.TrendDiseaseDetailsContract();
 
             // A non-numeric or null Id leaves id at 0, which matches no topic.
@@ -41,8 +40,8 @@ namespace RennoVex.Controllers
 
                 // Countries and cities are loaded in full once, so each doctor's lookup runs in
                 // memory rather than as its own query.
-                var countryname = context.CountryNames.ToList();
-                var cityname = context.CityNames1s.ToList();
+                var countries = context.CountryNames.ToList();
+                var cities = context.CityNames1s.ToList();
                 List<DoctorProfile> docprofiles = context.DoctorProfiles.Include(d => d.DoctorSpecialty)
                                                                  .Include(x => x.Doctorbookingschedules)
                                                                  .Where(x => x.Status == "Approved" &&
@@ -63,7 +62,7 @@ namespace RennoVex.Controllers
                         var qualification = context.DoctorQualificationNews.Where(x => x.DoctorProfileId == dp.ApplicationUserId).FirstOrDefault();
 
                         string email = "";
-                        float doctorAvgAvailablity;
+                        float doctorRating;
                         if (login != null)
                         {
                             email = login.Email.ToString();
@@ -72,18 +71,18 @@ namespace RennoVex.Controllers
                         // the average as computed.
                         if (avgRating == 0)
                         {
-                            doctorAvgAvailablity = avgRating;
+                            doctorRating = avgRating;
                         }
                         else
                         {
-                            doctorAvgAvailablity = avgRating;
+                            doctorRating = avgRating;
                         }
-                        var countid = countryname.Where(x => x.CountryName1 == dp.Country).FirstOrDefault();
+                        var country = countries.Where(x => x.CountryName1 == dp.Country).FirstOrDefault();
                         // CountryId stays null when the doctor's Country matches no CountryName1;
                         // the same holds for the city lookup below.
-                        doctorProfile.CountryId = countid?.Id.ToString();
-                        var cityid = cityname.Where(x => x.Name == dp.City).FirstOrDefault();
-                        doctorProfile.CityId = cityid?.Cityid.ToString();
+                        doctorProfile.CountryId = country?.Id.ToString();
+                        var city = cities.Where(x => x.Name == dp.City).FirstOrDefault();
+                        doctorProfile.CityId = city?.Cityid.ToString();
                         doctorProfile.ApplicationUserId = dp.ApplicationUserId;
                         doctorProfile.DoctorSpecialty = dp.DoctorSpecialty.Description.ToString();
                         // qualification is null when no DoctorQualificationNews row exists for
@@ -93,7 +92,7 @@ namespace RennoVex.Controllers
                         doctorProfile.FirstName = dp.FirstName;
                         doctorProfile.ImgLink = dp.ImgLink;
                         doctorProfile.LastName = dp.LastName;
-                        doctorProfile.Rate = doctorAvgAvailablity.ToString();
+                        doctorProfile.Rate = doctorRating.ToString();
                         doctorProfile.OnlineDoctor = dp.OnlineDoctor.ToString();
                         doctorProfile.Email = email;
                         doctorProfile.Status = dp.Status;

@@ -27,24 +27,22 @@ namespace RennoVex.Controllers
             context = new mangemen_norvefenContext();
             string Slot = "";
 
-            TrendingDetailListResult bookDoctorResult = new TrendingDetailListResult();
-            bookDoctorResult.TrendDiseaseDetailsList = new List<TrendDiseaseDetail>();
-            bookDoctorResult.TrendingDoctorprofiles = new List<DoctorProfileDataContract1>();
-            List<DoctorProfileDataContract1> doctorlist = new List<DoctorProfileDataContract1>();
-            List<TrendDiseaseDetail> detaillist = new List<TrendDiseaseDetail>();
+            TrendingDetailListResult trendingResult = new TrendingDetailListResult();
+            trendingResult.TrendDiseaseDetailsList = new List<TrendDiseaseDetail>();
+            trendingResult.TrendingDoctorprofiles = new List<DoctorProfileDataContract1>();
 
             // param.Id must be a decimal integer string. Null or non-numeric input leaves ID at 0,
             // which matches no topic.
             int.TryParse(param.Id, out int ID);
 
             
-            var content = context.TrendingTopics
+            var trendingTopic = context.TrendingTopics
                 .Where(x => x.Id == ID)
                 .FirstOrDefault();
             // Details are fetched by topic id before the topic itself is checked. If the topic
             // does not exist, they are simply not used.
             List<TrendingTopicDetail> trenddiseasedetail = context.TrendingTopicDetails.Where(x => x.TrendingTopicId == ID).ToList();
-            if (content != null)
+            if (trendingTopic != null)
             {
                 // A topic with no detail rows still goes on to the doctor lookup, and
                 // TrendDiseaseDetailsList stays empty.
@@ -52,7 +50,7 @@ namespace RennoVex.Controllers
                 {
                     foreach (var td in trenddiseasedetail)
                     {
-                        bookDoctorResult.TrendDiseaseDetailsList.Add(
+                        trendingResult.TrendDiseaseDetailsList.Add(
                                                    new TrendDiseaseDetail()
                                                    {
                                                        Title = td.Title,
@@ -67,7 +65,7 @@ namespace RennoVex.Controllers
 
                 // Countries and cities are loaded once, before the doctor loop, so each doctor's
                 // Country and City names are matched in memory instead of by a query per doctor.
-                List<CountryName> conutrylist = context.CountryNames.ToList();
+                List<CountryName> countrylist = context.CountryNames.ToList();
                 List<CityNames1> citylist = context.CityNames1s.ToList();
 
 
@@ -77,14 +75,14 @@ namespace RennoVex.Controllers
                 var doctors = context.DoctorProfiles
                                  .Include(d => d.DoctorSpecialty)
                                  .Include(x => x.Doctorbookingschedules)
-                                 .Where(x => x.Status == "Approved" && (x.ForPortalStatus == "Approved" || x.ForPortalStatus == "TempApproved" )  && x.DoctorSpecialtyId == content.TrendingDoctorSpecialtyId).ToList();
+                                 .Where(x => x.Status == "Approved" && (x.ForPortalStatus == "Approved" || x.ForPortalStatus == "TempApproved" )  && x.DoctorSpecialtyId == trendingTopic.TrendingDoctorSpecialtyId).ToList();
                 if (doctors.Count > 0)
                 {
                     foreach (DoctorProfile Doctor in doctors)
                     {
 
                         doctorprofile = new DoctorProfileDataContract1();
-                        List<DoctorScheduleContract> DoctAvailabilityContract = new List<DoctorScheduleContract>();
+                        List<DoctorScheduleContract> doctorSchedule = new List<DoctorScheduleContract>();
                         // The average is taken over nullable floats so that a doctor with no
                         // feedback gets null instead of an exception, and that null becomes 0.
                         // Ratings 4 and 5 give 4.5, which is sent as "4.5".
@@ -117,12 +115,12 @@ namespace RennoVex.Controllers
 
 
 
-                        var CountryId = conutrylist.Where(x => x.CountryName1 == Doctor.Country).FirstOrDefault();
+                        var country = countrylist.Where(x => x.CountryName1 == Doctor.Country).FirstOrDefault();
                         // Country and city ids are found by exact name match against the doctor's
                         // Country and City text; without a match they stay null.
-                        doctorprofile.CountryId = CountryId?.Id.ToString();
-                        var CityId = citylist.Where(x => x.Name == Doctor.City).FirstOrDefault();
-                        doctorprofile.CityId = CityId?.Cityid.ToString();
+                        doctorprofile.CountryId = country?.Id.ToString();
+                        var city = citylist.Where(x => x.Name == Doctor.City).FirstOrDefault();
+                        doctorprofile.CityId = city?.Cityid.ToString();
 
                         doctorprofile.ApplicationUserId = Doctor.ApplicationUserId;
                         doctorprofile.DoctorSpecialty = Doctor.DoctorSpecialty.Description.ToString();
@@ -144,9 +142,9 @@ namespace RennoVex.Controllers
                         doctorprofile.Dutytime = Doctor.DoctorDutyTime.ToString();
                         // Success is set only inside the doctor loop. A valid topic therefore
                         // reports "0000" only when at least one doctor matched.
-                        bookDoctorResult.Message = "Success";
-                        bookDoctorResult.ResponseCode = "0000";
-                        doctorprofile.DoctorSchedule = DoctAvailabilityContract;
+                        trendingResult.Message = "Success";
+                        trendingResult.ResponseCode = "0000";
+                        doctorprofile.DoctorSchedule = doctorSchedule;
                         // Only fully approved doctors go through the weekly schedule pass.
                         // TempApproved doctors get the same profile fields without it. Both
                         // branches add the profile to the result.
@@ -185,7 +183,7 @@ namespace RennoVex.Controllers
                                     // "3,7,".
                                     Slot = Slot + slot.Id.ToString() + ",";
                                 }
-                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Monday", Slots = Slot });
+                                doctorSchedule.Add(new DoctorScheduleContract() { Day = "Monday", Slots = Slot });
                                 Slot = "";
                                 List<Doctorbookingschedule> Tuesday = schedulelist.Where(x => x.WeekDay == "Tuesday").ToList();
                                 foreach (Doctorbookingschedule schedule in Tuesday)
@@ -194,7 +192,7 @@ namespace RennoVex.Controllers
                                     DoctorSlot slot = slotlist.Where(x => x.Time == newtime).FirstOrDefault();
                                     Slot = Slot + slot.Id.ToString() + ",";
                                 }
-                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Tuesday", Slots = Slot });
+                                doctorSchedule.Add(new DoctorScheduleContract() { Day = "Tuesday", Slots = Slot });
                                 Slot = "";
                                 List<Doctorbookingschedule> Wednesday = schedulelist.Where(x => x.WeekDay == "Wednesday").ToList();
                                 foreach (Doctorbookingschedule schedule in Wednesday)
@@ -203,7 +201,7 @@ namespace RennoVex.Controllers
                                     DoctorSlot slot = slotlist.Where(x => x.Time == newtime).FirstOrDefault();
                                     Slot = Slot + slot.Id.ToString() + ",";
                                 }
-                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Wednesday", Slots = Slot });
+                                doctorSchedule.Add(new DoctorScheduleContract() { Day = "Wednesday", Slots = Slot });
                                 Slot = "";
                                 List<Doctorbookingschedule> Thursday = schedulelist.Where(x => x.WeekDay == "Thursday").ToList();
                                 foreach (Doctorbookingschedule schedule in Thursday)
@@ -212,7 +210,7 @@ namespace RennoVex.Controllers
                                     DoctorSlot slot = slotlist.Where(x => x.Time == newtime).FirstOrDefault();
                                     Slot = Slot + slot.Id.ToString() + ",";
                                 }
-                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Thursday", Slots = Slot });
+                                doctorSchedule.Add(new DoctorScheduleContract() { Day = "Thursday", Slots = Slot });
                                 Slot = "";
                                 List<Doctorbookingschedule> Friday = schedulelist.Where(x => x.WeekDay == "Friday").ToList();
                                 foreach (Doctorbookingschedule schedule in Friday)
@@ -221,7 +219,7 @@ namespace RennoVex.Controllers
                                     DoctorSlot slot = slotlist.Where(x => x.Time == newtime).FirstOrDefault();
                                     Slot = Slot + slot.Id.ToString() + ",";
                                 }
-                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Friday", Slots = Slot });
+                                doctorSchedule.Add(new DoctorScheduleContract() { Day = "Friday", Slots = Slot });
                                 Slot = "";
                                 List<Doctorbookingschedule> Saturday = schedulelist.Where(x => x.WeekDay == "Saturday").ToList();
                                 foreach (Doctorbookingschedule schedule in Saturday)
@@ -231,15 +229,15 @@ namespace RennoVex.Controllers
                                     Slot = Slot + slot.Id.ToString() + ",";
                                 }
 
-                                DoctAvailabilityContract.Add(new DoctorScheduleContract() { Day = "Saturday", Slots = Slot });
+                                doctorSchedule.Add(new DoctorScheduleContract() { Day = "Saturday", Slots = Slot });
 
                             }
-                            bookDoctorResult.TrendingDoctorprofiles.Add(doctorprofile);
+                            trendingResult.TrendingDoctorprofiles.Add(doctorprofile);
                         }
 
                         else
                         {
-                            bookDoctorResult.TrendingDoctorprofiles.Add(doctorprofile);
+                            trendingResult.TrendingDoctorprofiles.Add(doctorprofile);
                         }
 
                     }
@@ -252,8 +250,8 @@ namespace RennoVex.Controllers
                 {
                     // A valid topic with no matching approved doctor still returns its detail
                     // entries, but with code "0001".
-                    bookDoctorResult.Message = "No Schedule Found";
-                    bookDoctorResult.ResponseCode = "0001";
+                    trendingResult.Message = "No Schedule Found";
+                    trendingResult.ResponseCode = "0001";
                 }
             }
             else
@@ -261,15 +259,15 @@ namespace RennoVex.Controllers
             {
                 // An unknown topic id returns empty lists under the same code "0001", so only
                 // Message tells this case apart from "no doctors".
-                bookDoctorResult.Message = "InvalidTrendingId";
-                bookDoctorResult.ResponseCode = "0001";
+                trendingResult.Message = "InvalidTrendingId";
+                trendingResult.ResponseCode = "0001";
             }
 
             // The result is wrapped so that the JSON keeps the TrendingDiseaseDetailsNewResult
             // envelope.
             var Result = new WrapTrendingDetailListResult();
 
-            Result.TrendingDiseaseDetailsNewResult = bookDoctorResult;
+            Result.TrendingDiseaseDetailsNewResult = trendingResult;
 
             return Result;
 
