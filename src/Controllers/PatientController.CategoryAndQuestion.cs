@@ -20,25 +20,23 @@ namespace RennoVex.Controllers
             context = new mangemen_norvefenContext();
             string days = "";
 
-            CategoryDetailResult s = new CategoryDetailResult();
+            CategoryDetailResult response = new CategoryDetailResult();
 
-            s.SubCategoryDetails = new List<CategoryDetailsContract>();
-            List<CategoryDetailsContract> dll = new List<CategoryDetailsContract>();
-            s.CategoryDoctorprofiles = new List<DoctorProfileDataContract1>();
-            List<DoctorProfileDataContract1> datas = new List<DoctorProfileDataContract1>();
-            List<CategoryDetailsContract> kk = new List<CategoryDetailsContract>();
+            response.SubCategoryDetails = new List<CategoryDetailsContract>();
+            response.CategoryDoctorprofiles = new List<DoctorProfileDataContract1>();
+            List<CategoryDetailsContract> subCategories = new List<CategoryDetailsContract>();
 
 
             int.TryParse(param.Id, out int intId);
             var Trendingexistence = context.TrendingTopics.Where(x => x.CategoryId == intId).ToList();
-            DoctorProfileDataContract1 gg;
-            List<CountryName> Countryname2;
-            List<CityNames1> cityname;
+            DoctorProfileDataContract1 doctorProfile;
+            List<CountryName> countries;
+            List<CityNames1> cities;
             if (Trendingexistence.Count > 0)
             {
                 foreach (var a in Trendingexistence)
                 {
-                    kk.Add(new CategoryDetailsContract()
+                    subCategories.Add(new CategoryDetailsContract()
                     {
                         Id = a.Id.ToString(),
                         Name = a.TopicName,
@@ -48,18 +46,18 @@ namespace RennoVex.Controllers
                     });
                 }
 
-                s.SubCategoryDetails = kk;
+                response.SubCategoryDetails = subCategories;
             }
             else
             {
-                s.Message = "InvalidTrendingId";
-                s.ResponseCode = "0001";
+                response.Message = "InvalidTrendingId";
+                response.ResponseCode = "0001";
 
             }
 
-            gg = new DoctorProfileDataContract1();
-            Countryname2 = context.CountryNames.ToList();
-            cityname = context.CityNames1s.ToList();
+            doctorProfile = new DoctorProfileDataContract1();
+            countries = context.CountryNames.ToList();
+            cities = context.CityNames1s.ToList();
 
             var AllDoctors = context.DoctorProfiles.Include(d => d.DoctorSpecialty)
                                                                .Include(x => x.Doctorbookingschedules)
@@ -67,23 +65,23 @@ namespace RennoVex.Controllers
 
             if (AllDoctors.Count > 0)
             {
-                foreach (var o in AllDoctors )
+                foreach (var doctor in AllDoctors )
                 {
 
-                    gg = new DoctorProfileDataContract1();
+                    doctorProfile = new DoctorProfileDataContract1();
                     
                     List<DoctorScheduleContract> DoctorSchedule = new List<DoctorScheduleContract>();
-                    float Rating = context.FeedBacks.Where(x => x.DoctorId == o.ApplicationUserId).Select(a => (float?)a.RatingPoints).Average() ?? 0;
-                    var asaspnetuser = context.AspNetUsers.Where(a => a.Id == o.ApplicationUserId).FirstOrDefault();
+                    float Rating = context.FeedBacks.Where(x => x.DoctorId == doctor.ApplicationUserId).Select(a => (float?)a.RatingPoints).Average() ?? 0;
+                    var aspNetUser = context.AspNetUsers.Where(a => a.Id == doctor.ApplicationUserId).FirstOrDefault();
                     
-                    var QualificationTypeandInstitute = context.DoctorQualificationNews.Where(x => x.DoctorProfileId == o.ApplicationUserId).FirstOrDefault();
+                    var QualificationTypeandInstitute = context.DoctorQualificationNews.Where(x => x.DoctorProfileId == doctor.ApplicationUserId).FirstOrDefault();
 
                     string emailid = "";
                     float AverageRating = 0;
 
-                    if (asaspnetuser != null)
+                    if (aspNetUser != null)
                     {
-                        emailid = asaspnetuser.Email.ToString();
+                        emailid = aspNetUser.Email.ToString();
                     }
 
                     if (Rating == 0)
@@ -95,34 +93,34 @@ namespace RennoVex.Controllers
                         AverageRating = Rating;
                     }
 
-                    CountryName rgnnn = Countryname2.Where(x => x.CountryName1 == o.Country).FirstOrDefault();
-                    gg.CountryId = rgnnn?.Id.ToString();
+                    CountryName country = countries.Where(x => x.CountryName1 == doctor.Country).FirstOrDefault();
+                    doctorProfile.CountryId = country?.Id.ToString();
 
-                    CityNames1 rgnnnnn = cityname.Where(x => x.Name == o.City).FirstOrDefault();
-                    gg.CityId = rgnnnnn?.Cityid.ToString();
-
-
-                    gg.ApplicationUserId = o.ApplicationUserId;
-                    gg.DoctorSpecialty = o.DoctorSpecialty.Description.ToString();
-                    gg.Education = QualificationTypeandInstitute?.Title;
-                    gg.EducationInstitute = QualificationTypeandInstitute?.Institute;
-                    gg.FirstName = o.FirstName;
-                    gg.ImgLink = o.ImgLink;
-                    gg.LastName = o.LastName;
-                    gg.Rate = AverageRating.ToString();
-                    gg.OnlineDoctor = o.OnlineDoctor.ToString();
-                    gg.Email = emailid;
-                    gg.Status = o.Status;
-                    gg.Experience = o.Experience;
-                    gg.Allqualifications = o.Allqualifications.ToString();
-                    gg.DetailedInformation = o.DetailedInformation;
-                    gg.Dutytime = o.DoctorDutyTime.ToString();
+                    CityNames1 city = cities.Where(x => x.Name == doctor.City).FirstOrDefault();
+                    doctorProfile.CityId = city?.Cityid.ToString();
 
 
-                    s.Message = "Success";
-                    s.ResponseCode = "0000";
+                    doctorProfile.ApplicationUserId = doctor.ApplicationUserId;
+                    doctorProfile.DoctorSpecialty = doctor.DoctorSpecialty.Description.ToString();
+                    doctorProfile.Education = QualificationTypeandInstitute?.Title;
+                    doctorProfile.EducationInstitute = QualificationTypeandInstitute?.Institute;
+                    doctorProfile.FirstName = doctor.FirstName;
+                    doctorProfile.ImgLink = doctor.ImgLink;
+                    doctorProfile.LastName = doctor.LastName;
+                    doctorProfile.Rate = AverageRating.ToString();
+                    doctorProfile.OnlineDoctor = doctor.OnlineDoctor.ToString();
+                    doctorProfile.Email = emailid;
+                    doctorProfile.Status = doctor.Status;
+                    doctorProfile.Experience = doctor.Experience;
+                    doctorProfile.Allqualifications = doctor.Allqualifications.ToString();
+                    doctorProfile.DetailedInformation = doctor.DetailedInformation;
+                    doctorProfile.Dutytime = doctor.DoctorDutyTime.ToString();
 
-                    List<Doctorbookingschedule> doctorbookingschedule = context.Doctorbookingschedules.Where(x => x.DoctorId == o.ApplicationUserId && x.SlotTime != null).ToList();
+
+                    response.Message = "Success";
+                    response.ResponseCode = "0000";
+
+                    List<Doctorbookingschedule> doctorbookingschedule = context.Doctorbookingschedules.Where(x => x.DoctorId == doctor.ApplicationUserId && x.SlotTime != null).ToList();
                     days = "";
                     List<DoctorSlot> Allslottings = context.DoctorSlots.ToList();
                     // A row whose time no DoctorSlot has can't be given a slot id, so it is left out.
@@ -136,8 +134,8 @@ namespace RennoVex.Controllers
                         {
                             string time1 = v.SlotTime.Remove(5, 3);
 
-                            DoctorSlot abb = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
-                            days = days + abb.Id.ToString() + ",";
+                            DoctorSlot slot = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
+                            days = days + slot.Id.ToString() + ",";
                         }
                         DoctorSchedule.Add(new DoctorScheduleContract()
                         {
@@ -152,8 +150,8 @@ namespace RennoVex.Controllers
                         foreach (var o4 in Tuesdayss)
                         {
                             string time1 = o4.SlotTime.Remove(5, 3);
-                            DoctorSlot abb = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
-                            days = days + abb.Id.ToString() + ",";
+                            DoctorSlot slot = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
+                            days = days + slot.Id.ToString() + ",";
                         }
                         DoctorSchedule.Add(new DoctorScheduleContract()
                         {
@@ -171,8 +169,8 @@ namespace RennoVex.Controllers
                         {
                             string time1 = o6.SlotTime.Remove(5, 3);
 
-                            DoctorSlot abb = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
-                            days = days + abb.Id.ToString() + ",";
+                            DoctorSlot slot = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
+                            days = days + slot.Id.ToString() + ",";
                         }
                         DoctorSchedule.Add(new DoctorScheduleContract()
                         {
@@ -189,8 +187,8 @@ namespace RennoVex.Controllers
                         {
                             string time1 = o8.SlotTime.Remove(5, 3);
 
-                            DoctorSlot abb = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
-                            days = days + abb.Id.ToString() + ",";
+                            DoctorSlot slot = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
+                            days = days + slot.Id.ToString() + ",";
                         }
                         DoctorSchedule.Add(new DoctorScheduleContract()
                         {
@@ -209,8 +207,8 @@ namespace RennoVex.Controllers
                         {
                             string time1 = o10.SlotTime.Remove(5, 3);
 
-                            DoctorSlot abb = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
-                            days = days + abb.Id.ToString() + ",";
+                            DoctorSlot slot = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
+                            days = days + slot.Id.ToString() + ",";
                         }
                         DoctorSchedule.Add(new DoctorScheduleContract()
                         {
@@ -228,8 +226,8 @@ namespace RennoVex.Controllers
                         {
                             string time1 = o12.SlotTime.Remove(5, 3);
 
-                            DoctorSlot abb = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
-                            days = days + abb.Id.ToString() + ",";
+                            DoctorSlot slot = Allslottings.Where(x => x.Time == time1).FirstOrDefault();
+                            days = days + slot.Id.ToString() + ",";
                         }
 
                         DoctorSchedule.Add(new DoctorScheduleContract()
@@ -239,22 +237,22 @@ namespace RennoVex.Controllers
                         });
                     }
 
-                    gg.DoctorSchedule = DoctorSchedule;
-                    s.CategoryDoctorprofiles.Add(gg);
+                    doctorProfile.DoctorSchedule = DoctorSchedule;
+                    response.CategoryDoctorprofiles.Add(doctorProfile);
                 }
 
             }
             else
             {
-                s.Message = "No Schedule Found";
-                s.ResponseCode = "0000";
+                response.Message = "No Schedule Found";
+                response.ResponseCode = "0000";
 
             }
 
-            WrapCategoryDetailResult ff = new WrapCategoryDetailResult();
+            WrapCategoryDetailResult wrapper = new WrapCategoryDetailResult();
 
-            ff.CategoryDiseaseDetailsResult = s;
-            return ff;
+            wrapper.CategoryDiseaseDetailsResult = response;
+            return wrapper;
         }
         [Route("SubmitQuestion")]
 
@@ -262,64 +260,64 @@ namespace RennoVex.Controllers
         public ResponseContract.WrapSubmitQuestionResult SubmitQuestion(RennoVex.Patient.Params.Paramssubmitquestion param)
         {
             context = new mangemen_norvefenContext();
-            SubmitQuestionResult s = new SubmitQuestionResult();
+            SubmitQuestionResult response = new SubmitQuestionResult();
 
             try
             {
 
             
             string val = param.Disease;
-            List<DiseaseList> diseas = context.DiseaseLists.ToList();
+            List<DiseaseList> diseases = context.DiseaseLists.ToList();
             string[] submissionsDisease = val.Split(',');
 
-            string diseasell = "";
+            string diseaseNames = "";
 
             for (int i = 0; i < submissionsDisease.Length; i++)
             {
                 if (submissionsDisease[i] != "")
                 {
-                    int valll = int.Parse(submissionsDisease[i]);
-                    DiseaseList diseases = diseas.Where(x => x.Id == valll).FirstOrDefault();
-                    diseasell = diseasell + diseases.Disease + ",";
+                    int id = int.Parse(submissionsDisease[i]);
+                    DiseaseList disease = diseases.Where(x => x.Id == id).FirstOrDefault();
+                    diseaseNames = diseaseNames + disease.Disease + ",";
                 }
             }
             string val1 = param.Allergy;
 
-            List<AllergiesList> Allergy = context.AllergiesLists.ToList();
+            List<AllergiesList> allergies = context.AllergiesLists.ToList();
             string[] submissionsAllergy = val1.Split(',');
-            string Allergyy = "";
+            string allergyNames = "";
 
             for (int i = 0; i < submissionsAllergy.Length; i++)
             {
                 if (submissionsAllergy[i] != "")
                 {
-                    int valll = int.Parse(submissionsAllergy[i]);
-                    AllergiesList Allergyyyy = Allergy.Where(x => x.Id == valll).FirstOrDefault();
-                    Allergyy = Allergyy + Allergyyyy.Allergy + ",";
+                    int id = int.Parse(submissionsAllergy[i]);
+                    AllergiesList allergy = allergies.Where(x => x.Id == id).FirstOrDefault();
+                    allergyNames = allergyNames + allergy.Allergy + ",";
                 }
             }
 
             string val2 = param.Medicine;
 
-            List<MedicineName> Medicine = context.MedicineNames.ToList();
+            List<MedicineName> medicines = context.MedicineNames.ToList();
             string[] submissionsMedicine = val2.Split(',');
-            string Medicinee = "";
+            string medicineNames = "";
 
             for (int i = 0; i < submissionsMedicine.Length; i++)
             {
                 if (submissionsMedicine[i] != "")
                 {
-                    int valll = int.Parse(submissionsMedicine[i]);
-                    MedicineName Medicinenew = Medicine.Where(x => x.Id == valll).FirstOrDefault();
-                    Medicinee = Medicinee + Medicinenew.MedicineName1 + ",";
+                    int id = int.Parse(submissionsMedicine[i]);
+                    MedicineName medicine = medicines.Where(x => x.Id == id).FirstOrDefault();
+                    medicineNames = medicineNames + medicine.MedicineName1 + ",";
                 }
             }
 
             PatientQuestion patientQuestion = new PatientQuestion();
             patientQuestion.Question = param.Question;
-            patientQuestion.Disease = diseasell;
-            patientQuestion.Allergy = Allergyy;
-            patientQuestion.OnDoseMedicine = Medicinee;
+            patientQuestion.Disease = diseaseNames;
+            patientQuestion.Allergy = allergyNames;
+            patientQuestion.OnDoseMedicine = medicineNames;
             patientQuestion.TreatmentType = param.TreatmentType;
             patientQuestion.PatientId = param.PatientProfileId;
             patientQuestion.Status = "Active";
@@ -328,18 +326,18 @@ namespace RennoVex.Controllers
 
             context.PatientQuestions.Add(patientQuestion);
             context.SaveChanges();
-            s.ResponseCode = "0000";
-            s.Message = "Success";
+            response.ResponseCode = "0000";
+            response.Message = "Success";
 
             }
             catch(Exception)
             {
-                s.ResponseCode = "0001";
-                s.Message = "Failed";
+                response.ResponseCode = "0001";
+                response.Message = "Failed";
             }
-            WrapSubmitQuestionResult ggg = new WrapSubmitQuestionResult();
-            ggg.SubmitQuestionResult = s;
-            return ggg;
+            WrapSubmitQuestionResult wrapper = new WrapSubmitQuestionResult();
+            wrapper.SubmitQuestionResult = response;
+            return wrapper;
         }
     }
 }
