@@ -39,27 +39,26 @@ namespace RennoVex.Controllers
 
                 if (singlebooking == null)
                 {
-                    PatientBooking account = new PatientBooking();
-                    account.AppointmentType = param.AppointmentType;
-                    account.PatientId = param.PatientId;
-                    account.DoctorId = param.DoctorId;
-                    account.BookingSlot = singleslot.Time;
-                    account.AppointmentDate = date;
-                    account.BookingDate = localDatetTime;
-                    account.Status = "Active";
-                    account.Appointmentmedium = "Digital";
-                    account.Appointmentupdatedate = date.ToString();
-                    Models.Doctorbookingschedule lv = context.Doctorbookingschedules.Where(x => x.SlotTime == slottime).FirstOrDefault();
+                    PatientBooking booking = new PatientBooking();
+                    booking.AppointmentType = param.AppointmentType;
+                    booking.PatientId = param.PatientId;
+                    booking.DoctorId = param.DoctorId;
+                    booking.BookingSlot = singleslot.Time;
+                    booking.AppointmentDate = date;
+                    booking.BookingDate = localDatetTime;
+                    booking.Status = "Active";
+                    booking.Appointmentmedium = "Digital";
+                    booking.Appointmentupdatedate = date.ToString();
                     Models.Doctorbookingnews bookedinfo = new Models.Doctorbookingnews();
                     bookedinfo.DoctorId = param.DoctorId;
                     bookedinfo.SlotId = doctorschedule.Id;
                     bookedinfo.Bookingdate = date;
                     context.Doctorbookingnews.Add(bookedinfo);
-                    context.PatientBookings.Add(account);
+                    context.PatientBookings.Add(booking);
                     context.SaveChanges();
                     booked = true;
-                    List<PatientBooking> patient_app1 = context.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
-                    PatientBooking patient_app = patient_app1.LastOrDefault();
+                    List<PatientBooking> bookings = context.PatientBookings.Where(x => x.PatientId == param.PatientId).OrderBy(x => x.Id).ToList();
+                    PatientBooking patient_app = bookings.LastOrDefault();
                     var a = patient_app.AppointmentDate.ToString();
                     string date1 = a.Split(' ')[0].ToString();
                     Appointments.AppointmentDate = date1;
@@ -76,25 +75,22 @@ namespace RennoVex.Controllers
                     Appointments.DoctorName = doctor1.FirstName + " " + doctor1.LastName;
                     Appointments.AppointmentMedium = patient_app.Appointmentmedium;
 
-                    string j = date1.ToString().Split(' ')[0];
                     Models.PatientProfile profilefetch = context.PatientProfiles.Where(x => x.ApplicationUserId == param.PatientId).FirstOrDefault();
                     Appointments.Message = "Success";
                     Appointments.ResponseCode = "0000";
 
-                    ClassMessageSendAllNetwork sn = new ClassMessageSendAllNetwork();
-                    String message = "Your Appointment has been booked for " + j + " at " + patient_app.BookingSlot + " with " + Appointments.DoctorName + ".Thankyou For using Norvefen App.";
-                    String telecommessage = "New Appointment has been booked for " + j + " at " + patient_app.BookingSlot + " with " + profilefetch.FirstName + " " + profilefetch.LastName + ".Please Dont Miss it.";
-                    String messagetele = sn.SendMessage(message, profilefetch.MobileNumber);
+                    ClassMessageSendAllNetwork sms = new ClassMessageSendAllNetwork();
+                    String message = "Your Appointment has been booked for " + date1 + " at " + patient_app.BookingSlot + " with " + Appointments.DoctorName + ".Thankyou For using Norvefen App.";
+                    String doctorMessage = "New Appointment has been booked for " + date1 + " at " + patient_app.BookingSlot + " with " + profilefetch.FirstName + " " + profilefetch.LastName + ".Please Dont Miss it.";
+                    String smsReply = sms.SendMessage(message, profilefetch.MobileNumber);
 
-                    if (messagetele.Contains("Message Sent to Telecom."))
+                    if (smsReply.Contains("Message Sent to Telecom."))
                     {
-                        String backmessage = "MessageSent";
-                        Models.DoctorSpecialty fetchdepart = context.DoctorSpecialties.Where(x => x.Id == doctor1.DoctorSpecialtyId).FirstOrDefault();
-                        Models.DoctorQualificationNews fetchinstitute = context.DoctorQualificationNews.Where(x => x.DoctorProfileId == doctor1.ApplicationUserId).FirstOrDefault();
+                        Models.DoctorSpecialty specialty = context.DoctorSpecialties.Where(x => x.Id == doctor1.DoctorSpecialtyId).FirstOrDefault();
+                        Models.DoctorQualificationNews qualification = context.DoctorQualificationNews.Where(x => x.DoctorProfileId == doctor1.ApplicationUserId).FirstOrDefault();
                         Models.AspNetUser doctoremail = context.AspNetUsers.Where(x => x.Id == doctor1.ApplicationUserId).FirstOrDefault();
                         Models.AspNetUser patientemail = context.AspNetUsers.Where(x => x.Id == profilefetch.ApplicationUserId).FirstOrDefault();
                         float avg = context.FeedBacks.Where(x => x.DoctorId == doctor1.ApplicationUserId).Average(a => (float?)a.RatingPoints) ?? 0;
-                        backmessage = message;
 
                         Notification push = new Notification();
 
@@ -116,9 +112,9 @@ namespace RennoVex.Controllers
                             nn.data.bodyAppointment.DoctorName = doctor1.FirstName + " " + doctor1.LastName;
                             nn.data.bodyAppointment.DoctorImage = doctor1.ImgLink;
                             nn.data.bodyAppointment.DoctorExperience = doctor1.Experience;
-                            nn.data.bodyAppointment.DoctorInstitute = fetchinstitute?.Institute;
+                            nn.data.bodyAppointment.DoctorInstitute = qualification?.Institute;
                             nn.data.bodyAppointment.DoctorEducation = doctor1.Allqualifications;
-                            nn.data.bodyAppointment.DoctorSpeciality = fetchdepart.Description;
+                            nn.data.bodyAppointment.DoctorSpeciality = specialty.Description;
                             nn.data.bodyAppointment.DoctorEmail = doctoremail.Email;
                             nn.data.bodyAppointment.DoctorId = doctor1.ApplicationUserId;
                             nn.data.bodyAppointment.DoctorRating = avg.ToString();
@@ -130,11 +126,11 @@ namespace RennoVex.Controllers
                         }
 
 
-                        Models.DoctorDeviceToken repdoctor = context.DoctorDeviceTokens.Where(x => x.DoctorId == doctor1.ApplicationUserId && x.Status == "Active").OrderByDescending(x => x.Id).FirstOrDefault();
-                        if (repdoctor != null && repdoctor.Os == "Android")
+                        Models.DoctorDeviceToken doctorToken = context.DoctorDeviceTokens.Where(x => x.DoctorId == doctor1.ApplicationUserId && x.Status == "Active").OrderByDescending(x => x.Id).FirstOrDefault();
+                        if (doctorToken != null && doctorToken.Os == "Android")
                         {
                             NotifiactionAndroidBookingAppointmentDoctor nn = new NotifiactionAndroidBookingAppointmentDoctor();
-                            nn.to = repdoctor.DeviceTokenColumn;
+                            nn.to = doctorToken.DeviceTokenColumn;
                             nn.data = new notifyBookingAppointmentDoctor();
                             nn.data.bodyAppointment = new DoctorAppointmentListdataResult();
                             nn.data.bodyAppointment.AppointmentId = patient_app.Id.ToString();
@@ -148,7 +144,7 @@ namespace RennoVex.Controllers
                             nn.data.bodyAppointment.DoctorName = doctor1.FirstName + " " + doctor1.LastName;
                             nn.data.bodyAppointment.PatientName = profilefetch.FirstName + " " + profilefetch.LastName;
                             nn.data.bodyAppointment.PatientId = patientemail.Email;
-                            nn.data.message = telecommessage;
+                            nn.data.message = doctorMessage;
                             nn.data.title = "New Appointment";
                             nn.data.id = Notification.id;
                             push.PushMessageToAndroidAppointmentDoctor(nn);
@@ -208,14 +204,14 @@ namespace RennoVex.Controllers
         {
             context = new Models.mangemen_norvefenContext();
             SimpleResult wresult = new SimpleResult();
-            Models.FeedBack sdkfeedback = new Models.FeedBack();
+            Models.FeedBack feedback = new Models.FeedBack();
             try
             {
-                sdkfeedback.PatientId = param.CustomerId;
-                sdkfeedback.FeedbackText = param.Feeback;
-                sdkfeedback.RatingPoints = float.Parse(param.Rating);
-                sdkfeedback.DoctorId = param.DoctorId;
-                context.FeedBacks.Add(sdkfeedback);
+                feedback.PatientId = param.CustomerId;
+                feedback.FeedbackText = param.Feeback;
+                feedback.RatingPoints = float.Parse(param.Rating);
+                feedback.DoctorId = param.DoctorId;
+                context.FeedBacks.Add(feedback);
                 context.SaveChanges();
 
                 wresult.Message = "Success";
@@ -237,8 +233,6 @@ namespace RennoVex.Controllers
             context = new Models.mangemen_norvefenContext();
             AppointmentListResult Appointments = new AppointmentListResult();
             Appointments.AppointmentList = new List<AppointmentListdataResult>();
-            List<AppointmentListdataResult> Appointments1 = new List<AppointmentListdataResult>();
-            AppointmentListdataResult response = new AppointmentListdataResult();
 
             List<PatientBooking> appcheck = context.PatientBookings.Where(x => x.PatientId == param.CustomerId && x.Status == "Active").ToList();
             if (appcheck.Count > 0)
@@ -262,23 +256,23 @@ namespace RennoVex.Controllers
                         if (localDatetTime.TimeOfDay > old.TimeOfDay)
                         {
                             //SlotisMissed
-                            PatientBooking doctorchange = context.PatientBookings.Where(x => x.Id == checkbooking.Id).FirstOrDefault();
-                            doctorchange.Status = "Missed";
+                            PatientBooking booking = context.PatientBookings.Where(x => x.Id == checkbooking.Id).FirstOrDefault();
+                            booking.Status = "Missed";
                             context.SaveChanges();
                         }
                     }
 
                     else if (a > 0)
                     {
-                        PatientBooking doctorchange = context.PatientBookings.Where(x => x.Id == checkbooking.Id).FirstOrDefault();
-                        doctorchange.Status = "Missed";
+                        PatientBooking booking = context.PatientBookings.Where(x => x.Id == checkbooking.Id).FirstOrDefault();
+                        booking.Status = "Missed";
                         context.SaveChanges();
                     }
                     }
                    else if(systemdate.Year > appdate.Year)
                     {
-                        PatientBooking doctorchange = context.PatientBookings.Where(x => x.Id == checkbooking.Id).FirstOrDefault();
-                        doctorchange.Status = "Missed";
+                        PatientBooking booking = context.PatientBookings.Where(x => x.Id == checkbooking.Id).FirstOrDefault();
+                        booking.Status = "Missed";
                         context.SaveChanges();
                     }
                 }
@@ -301,8 +295,8 @@ namespace RennoVex.Controllers
                     string date2 = n.Split(' ')[0].ToString();
 
                     DoctorProfile doctor1 = context.DoctorProfiles.Where(x => x.ApplicationUserId == append.DoctorId).FirstOrDefault();
-                    Models.DoctorSpecialty fetchdepart = context.DoctorSpecialties.Where(x => x.Id == doctor1.DoctorSpecialtyId).FirstOrDefault();
-                    Models.DoctorQualificationNews fetchinstitute = context.DoctorQualificationNews.Where(x => x.DoctorProfileId == doctor1.ApplicationUserId).FirstOrDefault();
+                    Models.DoctorSpecialty specialty = context.DoctorSpecialties.Where(x => x.Id == doctor1.DoctorSpecialtyId).FirstOrDefault();
+                    Models.DoctorQualificationNews qualification = context.DoctorQualificationNews.Where(x => x.DoctorProfileId == doctor1.ApplicationUserId).FirstOrDefault();
                     Models.AspNetUser doctoremail = context.AspNetUsers.Where(x => x.Id == doctor1.ApplicationUserId).FirstOrDefault();
                     float avg = context.FeedBacks.Where(x => x.DoctorId == doctor1.ApplicationUserId).Average(a => (float?)a.RatingPoints) ?? 0;
 
@@ -320,9 +314,9 @@ namespace RennoVex.Controllers
                         DoctorName = doctor1.FirstName + " " + doctor1.LastName,
                         DoctorImage = doctor1.ImgLink,
                         DoctorExperience = doctor1.Experience,
-                        DoctorInstitute = fetchinstitute?.Institute,
+                        DoctorInstitute = qualification?.Institute,
                         DoctorEducation = doctor1.Allqualifications,
-                        DoctorSpeciality = fetchdepart.Description,
+                        DoctorSpeciality = specialty.Description,
                         DoctorEmail = doctoremail.Email,
                         DoctorId = doctor1.ApplicationUserId,
                         DoctorRating = avg.ToString(),
