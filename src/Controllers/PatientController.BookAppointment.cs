@@ -18,37 +18,37 @@ namespace RennoVex.Controllers
             context = new mangemen_norvefenContext();
             AppointmentResult response = new AppointmentResult();
             DateTime date = Convert.ToDateTime(param.AppointmentDate, System.Globalization.CultureInfo.InvariantCulture);
-            var slot_time = context.DoctorSlots.Where(x => x.Id == Int32.Parse(param.SlotId)).FirstOrDefault();
-            var doctor_book_deatails = context.Doctorbookingschedules.Where(x => x.DoctorId == param.DoctorId && x.WeekDay == System.DateTime.Parse(param.AppointmentDate, System.Globalization.CultureInfo.InvariantCulture).DayOfWeek.ToString()).FirstOrDefault();
+            var slot = context.DoctorSlots.Where(x => x.Id == Int32.Parse(param.SlotId)).FirstOrDefault();
+            var doctor_schedule = context.Doctorbookingschedules.Where(x => x.DoctorId == param.DoctorId && x.WeekDay == System.DateTime.Parse(param.AppointmentDate, System.Globalization.CultureInfo.InvariantCulture).DayOfWeek.ToString()).FirstOrDefault();
             bool booked = false;
             try
             {
-                var time_slot = context.Doctorbookings.Where(x => x.DoctorId == param.DoctorId && x.Bookingdate.Year == date.Year && x.Bookingdate.Month == date.Month && x.Bookingdate.Day == date.Day).FirstOrDefault();
+                var day_booking = context.Doctorbookings.Where(x => x.DoctorId == param.DoctorId && x.Bookingdate.Year == date.Year && x.Bookingdate.Month == date.Month && x.Bookingdate.Day == date.Day).FirstOrDefault();
 
-                if (time_slot != null)
+                if (day_booking != null)
                 {
                     // A time that the day's booking row already holds is taken.
-                    if (new[] { time_slot.Slot1, time_slot.Slot2, time_slot.Slot3, time_slot.Slot4, time_slot.Slot5 }.Contains(slot_time.Time))
+                    if (new[] { day_booking.Slot1, day_booking.Slot2, day_booking.Slot3, day_booking.Slot4, day_booking.Slot5 }.Contains(slot.Time))
                     {
                         response.Message = "Slot Already Booked";
                         response.ResponseCode = "0001";
                     }
-                    else if (doctor_book_deatails.Slot1 == param.SlotId)
+                    else if (doctor_schedule.Slot1 == param.SlotId)
                     {
                         PatientBooking patient_appointment = new PatientBooking();
                         patient_appointment.AppointmentType = param.AppointmentType;
                         patient_appointment.PatientId = param.PatientId;
                         patient_appointment.DoctorId = param.DoctorId;
-                        patient_appointment.BookingSlot = slot_time.Time;
+                        patient_appointment.BookingSlot = slot.Time;
                         patient_appointment.AppointmentDate = date;
                         patient_appointment.BookingDate = DateTime.Now;
                         patient_appointment.Status = "Active";
                         patient_appointment.Appointmentmedium = "Digital";
 
-                        if (time_slot != null)
+                        if (day_booking != null)
                         {
 
-                            time_slot.Slot1 = slot_time.Time;
+                            day_booking.Slot1 = slot.Time;
 
                         }
                         else
@@ -56,7 +56,7 @@ namespace RennoVex.Controllers
 
                             Doctorbooking doctorbooking = new Doctorbooking();
                             doctorbooking.DoctorId = param.DoctorId;
-                            doctorbooking.Slot1 = slot_time.Time;
+                            doctorbooking.Slot1 = slot.Time;
                             doctorbooking.Bookingdate = date;
                             context.Doctorbookings.Add(doctorbooking);
                         }
@@ -90,22 +90,22 @@ namespace RennoVex.Controllers
 
 
                     }
-                    else if (doctor_book_deatails.Slot2 == param.SlotId)
+                    else if (doctor_schedule.Slot2 == param.SlotId)
                     {
                         PatientBooking patient_appointment = new PatientBooking();
                         patient_appointment.AppointmentType = param.AppointmentType;
                         patient_appointment.PatientId = param.PatientId;
                         patient_appointment.DoctorId = param.DoctorId;
-                        patient_appointment.BookingSlot = slot_time.Time;
+                        patient_appointment.BookingSlot = slot.Time;
                         patient_appointment.AppointmentDate = date;
                         patient_appointment.BookingDate = DateTime.Now;
                         patient_appointment.Status = "Active";
                         patient_appointment.Appointmentmedium = "Digital";
 
-                        if (time_slot != null)
+                        if (day_booking != null)
                         {
 
-                            time_slot.Slot2 = slot_time.Time;
+                            day_booking.Slot2 = slot.Time;
 
                         }
                         else
@@ -113,7 +113,7 @@ namespace RennoVex.Controllers
 
                             Doctorbooking doctorbooking = new Doctorbooking();
                             doctorbooking.DoctorId = param.DoctorId;
-                            doctorbooking.Slot2 = slot_time.Time;
+                            doctorbooking.Slot2 = slot.Time;
                             doctorbooking.Bookingdate = date;
                             context.Doctorbookings.Add(doctorbooking);
                         }
@@ -145,22 +145,22 @@ namespace RennoVex.Controllers
 
 
                     }
-                    else if (doctor_book_deatails.Slot3 == param.SlotId)
+                    else if (doctor_schedule.Slot3 == param.SlotId)
                     {
                         PatientBooking patient_appointment = new PatientBooking();
                         patient_appointment.AppointmentType = param.AppointmentType;
                         patient_appointment.PatientId = param.PatientId;
                         patient_appointment.DoctorId = param.DoctorId;
-                        patient_appointment.BookingSlot = slot_time.Time;
+                        patient_appointment.BookingSlot = slot.Time;
                         patient_appointment.AppointmentDate = date;
                         patient_appointment.BookingDate = DateTime.Now;
                         patient_appointment.Status = "Active";
                         patient_appointment.Appointmentmedium = "Digital";
 
-                        if (time_slot != null)
+                        if (day_booking != null)
                         {
 
-                            time_slot.Slot3 = slot_time.Time;
+                            day_booking.Slot3 = slot.Time;
 
                         }
                         else
@@ -168,7 +168,7 @@ namespace RennoVex.Controllers
 
                             Doctorbooking doctorbooking = new Doctorbooking();
                             doctorbooking.DoctorId = param.DoctorId;
-                            doctorbooking.Slot3 = slot_time.Time;
+                            doctorbooking.Slot3 = slot.Time;
                             doctorbooking.Bookingdate = date;
                             context.Doctorbookings.Add(doctorbooking);
                         }
@@ -200,22 +200,22 @@ namespace RennoVex.Controllers
                         response.ResponseCode = "0000";
 
                     }
-                    else if (doctor_book_deatails.Slot4 == param.SlotId)
+                    else if (doctor_schedule.Slot4 == param.SlotId)
                     {
                         PatientBooking patient_appointment = new PatientBooking();
                         patient_appointment.AppointmentType = param.AppointmentType;
                         patient_appointment.PatientId = param.PatientId;
                         patient_appointment.DoctorId = param.DoctorId;
-                        patient_appointment.BookingSlot = slot_time.Time;
+                        patient_appointment.BookingSlot = slot.Time;
                         patient_appointment.AppointmentDate = date;
                         patient_appointment.BookingDate = DateTime.Now;
                         patient_appointment.Status = "Active";
                         patient_appointment.Appointmentmedium = "Digital";
 
-                        if (time_slot != null)
+                        if (day_booking != null)
                         {
 
-                            time_slot.Slot4 = slot_time.Time;
+                            day_booking.Slot4 = slot.Time;
 
                         }
                         else
@@ -223,7 +223,7 @@ namespace RennoVex.Controllers
 
                             Doctorbooking doctorbooking = new Doctorbooking();
                             doctorbooking.DoctorId = param.DoctorId;
-                            doctorbooking.Slot4 = slot_time.Time;
+                            doctorbooking.Slot4 = slot.Time;
                             doctorbooking.Bookingdate = date;
                             context.Doctorbookings.Add(doctorbooking);
                         }
@@ -258,22 +258,22 @@ namespace RennoVex.Controllers
 
 
                     }
-                    else if (doctor_book_deatails.Slot5 == param.SlotId)
+                    else if (doctor_schedule.Slot5 == param.SlotId)
                     {
                         PatientBooking patient_appointment = new PatientBooking();
                         patient_appointment.AppointmentType = param.AppointmentType;
                         patient_appointment.PatientId = param.PatientId;
                         patient_appointment.DoctorId = param.DoctorId;
-                        patient_appointment.BookingSlot = slot_time.Time;
+                        patient_appointment.BookingSlot = slot.Time;
                         patient_appointment.AppointmentDate = date;
                         patient_appointment.BookingDate = DateTime.Now;
                         patient_appointment.Status = "Active";
                         patient_appointment.Appointmentmedium = "Digital";
 
-                        if (time_slot != null)
+                        if (day_booking != null)
                         {
 
-                            time_slot.Slot5 = slot_time.Time;
+                            day_booking.Slot5 = slot.Time;
 
                         }
                         else
@@ -281,7 +281,7 @@ namespace RennoVex.Controllers
 
                             Doctorbooking doctorbooking = new Doctorbooking();
                             doctorbooking.DoctorId = param.DoctorId;
-                            doctorbooking.Slot5 = slot_time.Time;
+                            doctorbooking.Slot5 = slot.Time;
                             doctorbooking.Bookingdate = date;
                             context.Doctorbookings.Add(doctorbooking);
                         }
