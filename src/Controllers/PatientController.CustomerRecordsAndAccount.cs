@@ -17,7 +17,7 @@ namespace RennoVex.Controllers
 {
     public partial class PatientController : ControllerBase
     {
-        private Logic lg = new Logic();
+        private Logic logic = new Logic();
         [HttpPost]
         [Route("CustomerQuestion")]
         public ResponseContract.WrapCustomerQuestion CustomerQuestion(ParamsCustomer param)
@@ -25,8 +25,6 @@ namespace RennoVex.Controllers
             this.context = new mangemen_norvefenContext();
             var list = new ResponseContract.QuestionListResult();
             list.QuestionList = new List<QuestionListDataResult>();
-            var QuestionLists=new List<QuestionListDataResult>();
-            var Qresult = new QuestionListDataResult();
             var PatientQuestions = context.PatientQuestions.Where(x => x.PatientId == param.CustomerId).ToList();
             if (PatientQuestions.Count > 0)
             {
@@ -37,7 +35,6 @@ namespace RennoVex.Controllers
                     {
                         var StrADate = item.AnswerDate.Date.ToString().Split(' ')[0];
                         var doctor = context.DoctorProfiles.Where(x => x.ApplicationUserId == item.Doctorid).FirstOrDefault();
-                        var doctorq = context.DoctorQualifications.Where(x => x.DoctorProfileId == doctor.ApplicationUserId).FirstOrDefault();
 
                         list.QuestionList.Add(new ResponseContract.QuestionListDataResult
                         { id = item.Id.ToString(), Question = item.Question, Answer = item.Answer, AnswerDate = StrADate,
@@ -76,7 +73,6 @@ namespace RennoVex.Controllers
             {
                 foreach (RennoVex.Models.Consultation item3 in ConsultedPatients)
                 {
-                    var result1 = new ResponseContract.ConsultationDataContract1();
                     var details = new List<ConsultationPrescribeDetails1>();
                     var prescribe1 = context.PrescribeDetials.Include(x => x.MedicineName).Where(x => x.ConsultationId == item3.Id).ToList();
                     if (prescribe1.Count > 0)
@@ -147,9 +143,7 @@ namespace RennoVex.Controllers
         public ResponseContract.WrapCustomerConsultationWithDate CustomerConsultationWithDate(ParamsCustomerwithDate param)
         {
             DateTime dateFrom = Convert.ToDateTime(param.DateFrom);
-            string DateF= dateFrom.ToString("yyyy-MM-dd");
             DateTime dateTo = Convert.ToDateTime(param.DateTo);
-            string DateT = dateTo.ToString("yyyy-MM-dd"); 
             var result = new ResponseContract.ConsultationResult();
             result.ConusltationList = new List<ConsultationDataContract1>();
             var ConsultationLists = new List<ConsultationDataContract1>();
@@ -159,7 +153,6 @@ namespace RennoVex.Controllers
             {
                 foreach (RennoVex.Models.Consultation item3 in ConsultedPatients)
                 {
-                    var result1 = new ResponseContract.ConsultationDataContract1();
                     var details = new List<ConsultationPrescribeDetails1>();
                     var prescribe1 = context.PrescribeDetials.Include(x => x.MedicineName).Where(x => x.ConsultationId == item3.Id).ToList();
                     if (prescribe1.Count > 0)
@@ -377,19 +370,19 @@ namespace RennoVex.Controllers
             WrapForgotPassword wrap = new WrapForgotPassword();
             this.context = new mangemen_norvefenContext();
             SimpleResult simpleResult = new SimpleResult();
-            string first = param.Email;
-            if (first.StartsWith("+92"))
+            string email = param.Email;
+            if (email.StartsWith("+92"))
             {
-                first = first.Remove(0, 3);
-                first = first.Insert(0, "0");
-                param.Email = first;
+                email = email.Remove(0, 3);
+                email = email.Insert(0, "0");
+                param.Email = email;
             }
             var logininfo = context.AspNetUsers.Where(x => x.Email == @param.Email).FirstOrDefault();
             if (logininfo != null)
             {
                 Microsoft.AspNet.Identity.PasswordHasher passwordHash = new Microsoft.AspNet.Identity.PasswordHasher();
                 var Newhashpassword = passwordHash.HashPassword(param.Password);
-                string result = lg.ChangePassword(logininfo.Id, Newhashpassword);
+                string result = logic.ChangePassword(logininfo.Id, Newhashpassword);
                 if (result != "0")
                 {
                     simpleResult.Message = "Success";
@@ -452,16 +445,16 @@ namespace RennoVex.Controllers
         {
             var result = new ResponseContract.SimpleResult();
             this.context = new mangemen_norvefenContext();
-            string first = param.Email;
-            if (first.StartsWith("+92"))
+            string email = param.Email;
+            if (email.StartsWith("+92"))
             {
-                first = first.Remove(0, 3);
-                first = first.Insert(0, "0");
+                email = email.Remove(0, 3);
+                email = email.Insert(0, "0");
 
-                param.Email = first;
+                param.Email = email;
 
             }
-            var logininfo = context.AspNetUsers.Where(x => x.Email == first).FirstOrDefault();
+            var logininfo = context.AspNetUsers.Where(x => x.Email == email).FirstOrDefault();
             if (logininfo != null)
             {
                 result.Message = "Success";

@@ -41,17 +41,17 @@ namespace RennoVex.Controllers
             LoginDataContract1 logindatacontract = new LoginDataContract1();
             logindatacontract.CustomerProfile = patientprofiledatacontract;
             context = new mangemen_norvefenContext();
-            var emaileurdu = param.Email;
+            var email = param.Email;
             // Phone logins are turned into the local form held in the Email column. The first
             // three characters are replaced with a single "0", so "+923001234567" becomes
             // "03001234567". Only a leading "+92" is taken for a country code.
-            if (emaileurdu.StartsWith("+92"))
+            if (email.StartsWith("+92"))
             {
-                emaileurdu = emaileurdu.Remove(0, 3);
-                emaileurdu = emaileurdu.Insert(0, "0");
+                email = email.Remove(0, 3);
+                email = email.Insert(0, "0");
                 // The normalised value is written back to the parameter. It is what gets looked up
                 // below and what is echoed back as the profile email.
-                param.Email = emaileurdu;
+                param.Email = email;
             }
            
 
@@ -69,8 +69,8 @@ namespace RennoVex.Controllers
             {
                 // A missing user and a wrong password both return "0001". Only the message text
                 // tells them apart.
-                bool boolVal = VerifyHashedPassword(res.PasswordHash, param.Password);
-                if (boolVal == true)
+                bool passwordValid = VerifyHashedPassword(res.PasswordHash, param.Password);
+                if (passwordValid)
                 {
                     // The profile is keyed by the identity user's Id. The same Id is used for
                     // conditions, device tokens and subscriptions below.
@@ -126,10 +126,6 @@ namespace RennoVex.Controllers
 
 
                         //check For Active Package
-                        var yourDate = DateTime.Now.Date;
-                        var d = DateTime.Now.Day;
-                        var m = DateTime.Now.Month;
-                        var y = DateTime.Now.Year;
 
                         // Portal packages are left out, so only app-side subscriptions decide the
                         // package status shown here.
