@@ -44,7 +44,7 @@ namespace RennoVex.Models
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {
             // The same database as the raw SQL in Logic.
-            optionsBuilder.UseSqlServer(new DB().s2);
+            optionsBuilder.UseSqlServer(new DB().connectionString);
         }
 
         protected override void OnModelCreating(ModelBuilder modelBuilder)

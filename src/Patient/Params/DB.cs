@@ -7,14 +7,14 @@ namespace RennoVex.Patient.Params
     class DB
     {
         public SqlConnection sqlcon = new SqlConnection();
-        public String s2 = "data source=db.example;initial catalog=app_db;persist security info=True;user id=app_user;password=<DB_PASSWORD>";
+        public String connectionString = "data source=db.example;initial catalog=app_db;persist security info=True;user id=app_user;password=<DB_PASSWORD>";
 
         public void openCon()
         {
-            s2 = "data source=db.example;initial catalog=app_db;persist security info=True;user id=app_user;password=<DB_PASSWORD>";
+            connectionString = "data source=db.example;initial catalog=app_db;persist security info=True;user id=app_user;password=<DB_PASSWORD>";
             try
             {
-                sqlcon = new SqlConnection(s2);
+                sqlcon = new SqlConnection(connectionString);
                 sqlcon.Open();
             }
             catch (Exception e)
