@@ -273,7 +273,6 @@ namespace RennoVex.Controllers
                 // "0000". Sections with no rows return empty lists, not null.
                 context = new mangemen_norvefenContext();
                 getDetails.CountryDetails = new List<CountryDetailsContract>();
-                List<CityContract> CityNamesList = new List<CityContract>();
                 // Cities are loaded with their countries in one query, and each country is
                 // returned with its own city list.
                 var CountryList = context.CountryNames.Include(c => c.CityNames1s).ToList();
@@ -304,7 +303,6 @@ namespace RennoVex.Controllers
 
 
                 getDetails.DiseaseDetails = new List<DiseaseContract>();
-                List<DiseaseContract> DiseaseList = new List<DiseaseContract>();
                 var DList = context.DiseaseLists.ToList();
                 if (DList.Count > 0)
                 {
@@ -327,7 +325,6 @@ namespace RennoVex.Controllers
 
 
                 getDetails.AllergyDetails = new List<AllergyContract>();
-                List<AllergyContract> AllergyList = new List<AllergyContract>();
                 List<AllergiesList> AList = context.AllergiesLists.ToList();
                 if (AList.Count > 0)
                 {
@@ -349,7 +346,6 @@ namespace RennoVex.Controllers
                 }
 
                 getDetails.TrendDiseaseDetails = new List<TrendDiseaseContract>();
-                List<TrendDiseaseContract> trendDiseaseList = new List<TrendDiseaseContract>();
                 // Only active rows of type "TrendingTopic" are returned, newest first by Id.
                 List<TrendingTopic> trendDList = context.TrendingTopics.Where(x => x.Status == "Active" && x.Type == "TrendingTopic").OrderByDescending(x => x.Id).ToList();
                 if (trendDList.Count > 0)
@@ -373,7 +369,6 @@ namespace RennoVex.Controllers
                 }
                 //Category
                 getDetails.CategoryDetails = new List<DiseaseCategoryContract>();
-                List<DiseaseCategoryContract> CategoryDList = new List<DiseaseCategoryContract>();
                 List<DeiseaseCategory> CatList = context.DeiseaseCategories.ToList();
                 if (CatList.Count > 0)
                 {
@@ -396,7 +391,6 @@ namespace RennoVex.Controllers
                 }
 
                 getDetails.MediceneDetails = new List<MedicineContract>();
-                List<MedicineContract> MedicineDetailsLists = new List<MedicineContract>();
                 List<MedicineName> MList = context.MedicineNames.ToList();
                 if (MList.Count > 0)
                 {
@@ -417,7 +411,6 @@ namespace RennoVex.Controllers
                 }
 
                 getDetails.CompanyCode = new List<CompanycodeContract>();
-                List<CompanycodeContract> getCompanycodeList = new List<CompanycodeContract>();
                 List<CompanyCode> CCList = context.CompanyCodes.ToList();
                 if (CCList.Count > 0)
                 {
@@ -441,7 +434,6 @@ namespace RennoVex.Controllers
                 }
 
                 getDetails.DoctorSlots = new List<DoctorSlotContract>();
-                List<DoctorSlotContract> getDoctorSlot = new List<DoctorSlotContract>();
                 List<DoctorSlot> DoctorSlotsList = context.DoctorSlots.ToList();
                 if (DoctorSlotsList.Count > 0)
                 {
@@ -463,7 +455,6 @@ namespace RennoVex.Controllers
                 }
 
                 getDetails.ProductDetails = new List<ProductContract>();
-                List<ProductContract> ProductDetails = new List<ProductContract>();
                 // Only "Digital" products are offered here. Portal products are excluded, as in
                 // the subscription check at login.
                 List<InsuranceProduct> insuranceProducts = context.InsuranceProducts.Where(x => x.Packagetype == "Digital").ToList();
@@ -509,7 +500,6 @@ namespace RennoVex.Controllers
                 }
 
                 getDetails.PaymentDetails = new List<BankDetailsContract>();
-                List<BankDetailsContract> bankDetailsContracts = new List<BankDetailsContract>();
                 List<PaymentBankDetail> paymentBankDetails = context.PaymentBankDetails.ToList();
                 if (paymentBankDetails.Count > 0)
                 {
@@ -562,7 +552,6 @@ namespace RennoVex.Controllers
             DoctorListResult doctorwrap = new DoctorListResult();
             doctorwrap.Doctorprofiles = new List<DoctorProfileDataContract1>();
 
-            List<DoctorProfileDataContract1> doctorprofilelist = new List<DoctorProfileDataContract1>();
             if (param.Key == "YOUR_API_KEY")
             {
 
